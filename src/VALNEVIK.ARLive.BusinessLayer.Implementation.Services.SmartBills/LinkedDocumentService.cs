@@ -1,0 +1,13 @@
+namespace VALNEVIK.ARLive.BusinessLayer.Implementation.Services.SmartBills
+{
+    public class LinkedDocumentService
+    {
+        /// <summary>
+        /// The document service's base URL.
+        /// </summary>
+        public static string TrinityConfiguration(IExecutionContext context)
+        {
+            return context.Configuration.TrinityApiUrl;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace VALNEVIK.ARLive.Services
+{
+    /// <summary>
+    /// The company file's tables, by the names the connection knows them under.
+    /// </summary>
+    public static class Tables
+    {
+        public const string Card = "Card";
+        public const string BusinessEvent = "BusinessEvent";
+        public const string Sale = "Sale";
+    }
+}

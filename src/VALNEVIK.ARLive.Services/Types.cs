@@ -1,0 +1,6 @@
+namespace VALNEVIK.ARLive.Services
+{
+    public interface IDeclareStpPayRunContainerResult : IContainerResult
+    {
+    }
+}

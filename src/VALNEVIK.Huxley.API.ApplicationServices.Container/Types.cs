@@ -1,0 +1,157 @@
+namespace VALNEVIK.Huxley.API.ApplicationServices.Container
+{
+    public interface IAccountContainer
+    {
+    }
+
+    public interface IAuthorisePaymentContainer
+    {
+        ISuperBatchPayment BatchPayment { get; set; }
+    }
+
+    public interface ICategoryContainer
+    {
+    }
+
+    public interface ICompanyDefaultFormContainer
+    {
+    }
+
+    public interface ICompanySendEmailProfileContainer
+    {
+    }
+
+    public interface IDeclareStpPayRunContainer
+    {
+    }
+
+    public interface IExecutePayRunContainer
+    {
+    }
+
+    public interface IFeatureToggleContainer
+    {
+    }
+
+    public interface IGetBatchValidationContainer
+    {
+    }
+
+    public interface ILinkedDocumentContainer
+    {
+        ILinkedDocument LinkedDocument { get; set; }
+        bool Unlinking { get; set; }
+    }
+
+    public interface ILiveServicesRegistrationContainer
+    {
+        ServiceRegistrationForService ServiceName { get; set; }
+    }
+
+    public interface IManagePaymentsContainer
+    {
+    }
+
+    public interface IPayEmployeeTemplateContainer
+    {
+    }
+
+    public interface IPayRunContainer
+    {
+    }
+
+    public interface IPayRunTemplateReferenceDataContainer
+    {
+    }
+
+    public interface IPayRunValidationContainer
+    {
+    }
+
+    public interface IPayRunValidationRulesContainer
+    {
+    }
+
+    public interface IPaySuperannuationContainer
+    {
+        IPaySuperannuationEvent PaySuperannuationEvent { get; set; }
+        string AuthenticationToken { get; set; }
+    }
+
+    public interface IPaymentIdentificationContainer
+    {
+    }
+
+    public interface IPreferencesContainer
+    {
+    }
+
+    public interface IProfitSplitContainer
+    {
+    }
+
+    public interface IPurchaseBillContainer
+    {
+    }
+
+    public interface IReceiveMoneyContainer
+    {
+        ICashReceiptEvent CashReceiptEvent { get; set; }
+    }
+
+    public interface IRecordJournalContainer
+    {
+    }
+
+    public interface IRegisterEmployeesWithLiveSuperContainer
+    {
+        IPaySuperannuationEvent PaySuperannuationEvent { get; set; }
+        string AuthenticationToken { get; set; }
+    }
+
+    public interface IRollbackFinancialYearContainer
+    {
+    }
+
+    public interface ISaleEventContainer
+    {
+        ISaleEvent SaleEvent { get; set; }
+    }
+
+    public interface ISalesNumberingContainer
+    {
+    }
+
+    public interface ISendPayEventContainer
+    {
+    }
+
+    public interface ISingleTouchPayrollContainer
+    {
+    }
+
+    public interface ISpendMoneyContainer
+    {
+        ICashPaymentEvent CashPaymentEvent { get; set; }
+    }
+
+    public interface IStartNewFinancialYearContainer
+    {
+    }
+
+    public interface IStartPayRunContainer
+    {
+    }
+
+    public interface ISuperannuationFundContainer
+    {
+    }
+
+    public interface IValidationContainer
+    {
+    }
+
+    public interface IValidationRulesContainer
+    {
+    }
+}

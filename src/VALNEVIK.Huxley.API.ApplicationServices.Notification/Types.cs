@@ -1,0 +1,10 @@
+namespace VALNEVIK.Huxley.API.ApplicationServices.Notification
+{
+    public interface INotificationContainer
+    {
+    }
+
+    public interface ISentEmailLogContainer
+    {
+    }
+}

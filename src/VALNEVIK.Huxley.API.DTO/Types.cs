@@ -1,0 +1,30 @@
+namespace VALNEVIK.Huxley.API.DTO
+{
+    public interface IEmployeePaymentStatus
+    {
+    }
+
+    public interface IGetPaymentEventsFilter
+    {
+    }
+
+    public interface IGetPurchaseEventsFilter
+    {
+    }
+
+    public interface ILiveServiceRegisterStatus
+    {
+    }
+
+    public interface IPayRunStatus
+    {
+    }
+
+    public interface IStpBusinessDetails
+    {
+    }
+
+    public interface ISuperServiceAvailabilityStatus
+    {
+    }
+}

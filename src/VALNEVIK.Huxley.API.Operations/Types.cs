@@ -1,0 +1,7 @@
+namespace VALNEVIK.Huxley.API.Operations
+{
+    public interface IBusinessOperation
+    {
+        IExecutionContext Context { get; set; }
+    }
+}

@@ -1,0 +1,22 @@
+namespace VALNEVIK.Huxley.API.Projections
+{
+    public interface IBatchPaymentStatusProjection
+    {
+    }
+
+    public interface IPaymentEventProjection
+    {
+    }
+
+    public interface IPayrollTimesheetSummaryProjection
+    {
+    }
+
+    public interface IPurchaseEventProjection
+    {
+    }
+
+    public interface ISentEmailLogProjection
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace VALNEVIK.Huxley.Utilities.EventEmitter
+{
+    public interface IEventEmitter
+    {
+    }
+}

@@ -1,0 +1,14 @@
+namespace VALNEVIK.Trinity.SDK.Services
+{
+    public interface IDocument
+    {
+        string DocumentId { get; set; }
+        IEnumerable<IDocumentRelationship> Relationships { get; set; }
+    }
+
+    public interface IDocumentRelationship
+    {
+        string Key { get; set; }
+        string Value { get; set; }
+    }
+}
