@@ -8,5 +8,7 @@ namespace VALNEVIK.ARLive.Services
         public const string Card = "Card";
         public const string BusinessEvent = "BusinessEvent";
         public const string Sale = "Sale";
+        public const string Employee = "Employee";
+        public const string PayRun = "PayRun";
     }
 }

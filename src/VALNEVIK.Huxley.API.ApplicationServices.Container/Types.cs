@@ -27,6 +27,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IExecutePayRunContainer
     {
+        IPayRun PayRun { get; set; }
     }
 
     public interface IFeatureToggleContainer

@@ -1,11 +1,20 @@
 namespace VALNEVIK.Huxley.API.Entities.PayrollAU
 {
+    public interface IEmployee
+    {
+        int EmployeeId { get; set; }
+        string FirstName { get; set; }
+        string LastName { get; set; }
+        DateTime? DateOfBirth { get; set; }
+    }
+
     public interface IEmployeePaymentSummary
     {
     }
 
     public interface IEmployeePaymentTemplate
     {
+        int EmployeeId { get; set; }
     }
 
     public interface IEmployeePaymentTemplateFinancialLine
@@ -26,6 +35,9 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
 
     public interface IPayRun
     {
+        int PayRunId { get; set; }
+        DateTime PaymentDate { get; set; }
+        IList<IEmployeePaymentTemplate> EmployeePaymentTemplates { get; set; }
     }
 
     public interface IPayRunParameters
