@@ -2,6 +2,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.OnlinePayments
 {
     public interface IInvoiceControlsResult : IMerchantConfigContainerResult
     {
+        bool ShowPayNowButton { get; set; }
     }
 
     public interface IMerchantConfigContainer
@@ -11,10 +12,12 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.OnlinePayments
 
     public interface IOnlineInvoiceContainer
     {
+        Guid SaleUid { get; set; }
     }
 
     public interface IOnlinePaymentSettingsResult : IMerchantConfigContainerResult
     {
+        string MerchantId { get; set; }
     }
 
     public interface IPayBillOnlineData
@@ -27,6 +30,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.OnlinePayments
 
     public interface IPayBillOnlineDataContainer
     {
+        Guid SaleUid { get; set; }
     }
 
     public class PayBillOnlineData : IPayBillOnlineData

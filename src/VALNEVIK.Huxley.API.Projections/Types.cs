@@ -18,5 +18,7 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface ISentEmailLogProjection
     {
+        string Recipient { get; set; }
+        string Subject { get; set; }
     }
 }
