@@ -2,6 +2,7 @@ namespace VALNEVIK.ARLive.BusinessLayer.API.Services
 {
     public interface IFileUploadCredentialResult
     {
+        string Token { get; set; }
     }
 
     public interface IGetInTrayDocumentsResponse
@@ -13,5 +14,7 @@ namespace VALNEVIK.ARLive.BusinessLayer.API.Services
 
     public interface IInTrayDocumentUploadToS3Info
     {
+        string Key { get; set; }
+        string UploadUrl { get; set; }
     }
 }

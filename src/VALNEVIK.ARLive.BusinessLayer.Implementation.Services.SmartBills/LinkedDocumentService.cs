@@ -9,5 +9,10 @@ namespace VALNEVIK.ARLive.BusinessLayer.Implementation.Services.SmartBills
         {
             return context.Configuration.TrinityApiUrl;
         }
+
+        public static TrinityApiClient NewTrinityApiClient(IExecutionContext context)
+        {
+            return new TrinityApiClient(TrinityConfiguration(context), context.Licence.DataFileGuid ?? Guid.Empty, LogManager.GetCurrentClassLogger());
+        }
     }
 }

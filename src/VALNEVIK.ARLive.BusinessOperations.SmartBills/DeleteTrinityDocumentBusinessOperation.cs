@@ -1,14 +1,22 @@
 namespace VALNEVIK.ARLive.BusinessOperations.SmartBills
 {
+    /// <summary>
+    /// Deletes one document at the document service.
+    /// </summary>
     public class DeleteTrinityDocumentBusinessOperation
     {
-        public DeleteTrinityDocumentBusinessOperation(TrinityApiClient arg0, Guid arg1)
+        private readonly TrinityApiClient trinityApiClient;
+        private readonly Guid documentId;
+
+        public DeleteTrinityDocumentBusinessOperation(TrinityApiClient trinityApiClient, Guid documentId)
         {
+            this.trinityApiClient = trinityApiClient;
+            this.documentId = documentId;
         }
 
         public bool DeleteDocument()
         {
-            throw new NotImplementedException();
+            return trinityApiClient.DeleteDocument(documentId);
         }
     }
 }

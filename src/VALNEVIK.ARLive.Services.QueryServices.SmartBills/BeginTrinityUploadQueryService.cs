@@ -1,14 +1,23 @@
 namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
 {
+    /// <summary>
+    /// Gives a new key and the URL at the document service to put the file's bytes under.
+    /// </summary>
     public class BeginTrinityUploadQueryService
     {
-        public BeginTrinityUploadQueryService(object arg0)
+        private readonly TrinityApiClient trinityApiClient;
+
+        public BeginTrinityUploadQueryService(TrinityApiClient trinityApiClient)
         {
+            this.trinityApiClient = trinityApiClient;
         }
 
-        public IInTrayDocumentUploadToS3Info BeginS3Upload(IExecutionContext arg0)
+        public IInTrayDocumentUploadToS3Info BeginS3Upload(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            var info = ARLiveDynamicType<IInTrayDocumentUploadToS3Info>.NewInstance();
+            info.Key = Guid.NewGuid().ToString();
+            info.UploadUrl = (trinityApiClient ?? LinkedDocumentService.NewTrinityApiClient(context)).UploadUrl(info.Key);
+            return info;
         }
     }
 }

@@ -1,14 +1,23 @@
 namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
 {
+    /// <summary>
+    /// Registers the file uploaded under the key as a document named by its key.
+    /// </summary>
     public class EndTrinityUploadQueryService
     {
-        public EndTrinityUploadQueryService(object arg0)
+        private readonly TrinityApiClient trinityApiClient;
+
+        public EndTrinityUploadQueryService(TrinityApiClient trinityApiClient)
         {
+            this.trinityApiClient = trinityApiClient;
         }
 
-        public IDocument EndS3DocumentUpload(IExecutionContext arg0, string arg1, string arg2)
+        public IDocument EndS3DocumentUpload(IExecutionContext context, string key, string fileName)
         {
-            throw new NotImplementedException();
+            var document = ARLiveDynamicType<IDocument>.NewInstance();
+            document.DocumentId = key;
+            document.FileName = fileName;
+            return (trinityApiClient ?? LinkedDocumentService.NewTrinityApiClient(context)).PutDocument(document);
         }
     }
 }

@@ -1,19 +1,33 @@
 namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
 {
+    /// <summary>
+    /// The company file's in-tray email address, kept at the document service.
+    /// </summary>
     public class UniqueEmailQueryService
     {
-        public UniqueEmailQueryService(object arg0)
+        private readonly TrinityApiClient trinityApiClient;
+
+        public UniqueEmailQueryService(TrinityApiClient trinityApiClient)
         {
+            this.trinityApiClient = trinityApiClient;
         }
 
-        public string GetUniqueEmail(IExecutionContext arg0)
+        /// <summary>
+        /// Makes the address when the company file has none yet.
+        /// </summary>
+        public string GetUniqueEmail(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            return Client(context).GetInTrayEmail() ?? RegenerateUniqueEmail(context);
         }
 
-        public string RegenerateUniqueEmail(IExecutionContext arg0)
+        public string RegenerateUniqueEmail(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            return Client(context).RegenerateInTrayEmail();
+        }
+
+        private TrinityApiClient Client(IExecutionContext context)
+        {
+            return trinityApiClient ?? LinkedDocumentService.NewTrinityApiClient(context);
         }
     }
 }

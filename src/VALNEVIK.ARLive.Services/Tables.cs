@@ -10,5 +10,6 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string LinkedDocument = "LinkedDocument";
     }
 }

@@ -12,7 +12,8 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        Linked_Document_Already_Exists
     }
 
     public interface IValidationResult

@@ -21,6 +21,7 @@ namespace VALNEVIK.Huxley.API.Entities
         Guid DocumentId { get; set; }
         Guid BusinessEventLifecycleUid { get; set; }
         IDocument Document { get; set; }
+        int LinkedDocumentId { get; set; }
     }
 
     public interface ISaleEvent

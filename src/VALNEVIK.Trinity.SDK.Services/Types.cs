@@ -3,6 +3,7 @@ namespace VALNEVIK.Trinity.SDK.Services
     public interface IDocument
     {
         string DocumentId { get; set; }
+        string FileName { get; set; }
         IEnumerable<IDocumentRelationship> Relationships { get; set; }
     }
 
