@@ -13,7 +13,8 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         InTrayDeleteFailed,
         Sale_Card_Required,
         Card_Doesnt_Exist,
-        Notification_Recipient_Required
+        Notification_Recipient_Required,
+        Linked_Document_Already_Exists
     }
 
     public interface IValidationResult
