@@ -10,5 +10,8 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string Business = "Business";
+        public const string StpDeclaration = "StpDeclaration";
+        public const string PaymentSummary = "PaymentSummary";
     }
 }

@@ -23,6 +23,8 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IDeclareStpPayRunContainer
     {
+        int PayRunId { get; set; }
+        string DeclaredBy { get; set; }
     }
 
     public interface IExecutePayRunContainer
@@ -125,10 +127,13 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface ISendPayEventContainer
     {
+        int PayRunId { get; set; }
+        string AuthenticationToken { get; set; }
     }
 
     public interface ISingleTouchPayrollContainer
     {
+        string AuthenticationToken { get; set; }
     }
 
     public interface ISpendMoneyContainer

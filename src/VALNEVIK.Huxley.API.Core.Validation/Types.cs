@@ -12,7 +12,16 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        Stp_Business_Abn_Required,
+        Stp_PayRun_Payment_Date_Required,
+        Stp_PayRun_Has_No_Employees,
+        Stp_Employee_Doesnt_Exist,
+        Stp_Employee_Tax_File_Number_Required,
+        Stp_Employee_Birth_Date_Required,
+        Stp_Business_Not_Registered,
+        Stp_PayRun_Doesnt_Exist,
+        Stp_PayRun_Not_Declared
     }
 
     public interface IValidationResult

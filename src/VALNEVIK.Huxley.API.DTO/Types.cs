@@ -2,6 +2,8 @@ namespace VALNEVIK.Huxley.API.DTO
 {
     public interface IEmployeePaymentStatus
     {
+        string Status { get; set; }
+        IList<IEmployee> Employees { get; set; }
     }
 
     public interface IGetPaymentEventsFilter
@@ -22,6 +24,7 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface IStpBusinessDetails
     {
+        string Abn { get; set; }
     }
 
     public interface ISuperServiceAvailabilityStatus

@@ -6,10 +6,12 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
         string FirstName { get; set; }
         string LastName { get; set; }
         DateTime? DateOfBirth { get; set; }
+        string TaxFileNumber { get; set; }
     }
 
     public interface IEmployeePaymentSummary
     {
+        Guid SessionId { get; set; }
     }
 
     public interface IEmployeePaymentTemplate
