@@ -11,5 +11,8 @@ namespace VALNEVIK.ARLive.Services
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
         public const string LinkedDocument = "LinkedDocument";
+        public const string Business = "Business";
+        public const string StpDeclaration = "StpDeclaration";
+        public const string PaymentSummary = "PaymentSummary";
     }
 }
