@@ -4,7 +4,22 @@ namespace VALNEVIK.ARLive.Services
     {
         protected override void Process(ILiveServicesRegistrationContainer container, IExecutionContext context, ILiveServicesRegistrationContainerResult result)
         {
-            throw new NotImplementedException();
+            if (container.ServiceName == ServiceRegistrationForService.LiveSuper)
+            {
+                result.LiveServiceRegisterStatus = CheckAndKeep<ILiveServiceRegisterStatus>(container, context);
+            }
+            else
+            {
+                result.SuperServiceAvailabilityStatus = CheckAndKeep<ISuperServiceAvailabilityStatus>(container, context);
+            }
+        }
+
+        // Where the service holds nothing, the file is not registered and the service not available to it.
+        private static T CheckAndKeep<T>(ILiveServicesRegistrationContainer container, IExecutionContext context)
+        {
+            var status = MSuperService.Client(context).Get<T>($"status/{container.ServiceName}") ?? ARLiveDynamicType<T>.NewInstance();
+            context.Connection.Insert(Tables.LiveServiceStatus, status);
+            return status;
         }
     }
 }

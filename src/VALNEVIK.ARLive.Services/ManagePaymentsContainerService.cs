@@ -4,12 +4,18 @@ namespace VALNEVIK.ARLive.Services
     {
         public ManagePaymentsContainerResult LoadManagePayments(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            return new ManagePaymentsContainerResult { BatchPayments = context.Connection.Select<ISuperBatchPayment>(Tables.SuperBatchPayment) };
         }
 
         protected override void Process(IManagePaymentsContainer container, IExecutionContext context, IManagePaymentsContainerResult result)
         {
-            throw new NotImplementedException();
+            result.RefreshedBatchPaymentStatus = new List<IBatchPaymentStatusProjection>();
+            foreach (var held in context.Connection.Select<ISuperBatchPayment>(Tables.SuperBatchPayment))
+            {
+                var batch = MSuperService.Client(context).Get<ISuperBatchPayment>($"batches/{held.BatchPaymentId}") ?? held;
+                context.Connection.Update(Tables.SuperBatchPayment, held.BatchPaymentId, batch);
+                result.RefreshedBatchPaymentStatus.Add(batch);
+            }
         }
     }
 }

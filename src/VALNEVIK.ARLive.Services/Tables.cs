@@ -10,5 +10,9 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string SuperEvent = "SuperEvent";
+        public const string SuperBatchPayment = "SuperBatchPayment";
+        public const string SuperFund = "SuperFund";
+        public const string LiveServiceStatus = "LiveServiceStatus";
     }
 }

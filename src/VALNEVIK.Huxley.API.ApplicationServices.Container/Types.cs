@@ -36,6 +36,8 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IGetBatchValidationContainer
     {
+        int BatchPaymentId { get; set; }
+        IList<string> ValidationErrors { get; set; }
     }
 
     public interface ILinkedDocumentContainer
@@ -146,6 +148,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface ISuperannuationFundContainer
     {
+        ISuperannuationFund SuperannuationFund { get; set; }
     }
 
     public interface IValidationContainer

@@ -12,7 +12,11 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        PaySuper_Details_Required,
+        Employee_Doesnt_Exist,
+        BatchPayment_Doesnt_Exist,
+        SuperFund_Name_Required
     }
 
     public interface IValidationResult

@@ -14,6 +14,7 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface ILiveServiceRegisterStatus
     {
+        bool IsRegistered { get; set; }
     }
 
     public interface IPayRunStatus
@@ -26,5 +27,6 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface ISuperServiceAvailabilityStatus
     {
+        bool IsAvailable { get; set; }
     }
 }

@@ -15,6 +15,7 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
     public interface IEmployeePaymentTemplate
     {
         int EmployeeId { get; set; }
+        decimal SuperAmount { get; set; }
     }
 
     public interface IEmployeePaymentTemplateFinancialLine
@@ -29,8 +30,15 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
     {
     }
 
-    public interface ISuperBatchPayment
+    public interface ISuperannuationFund
     {
+        string Name { get; set; }
+    }
+
+    public interface ISuperBatchPayment : IBatchPaymentStatusProjection
+    {
+        int EventId { get; set; }
+        decimal Amount { get; set; }
     }
 
     public interface IPayRun
@@ -54,9 +62,15 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
 
     public interface IPaySuperannuationEvent
     {
+        int EventId { get; set; }
+        int AccountId { get; set; }
+        int PayableAccountId { get; set; }
+        IList<IPaySuperannuationSummary> Summaries { get; set; }
     }
 
     public interface IPaySuperannuationSummary
     {
+        int EmployeeId { get; set; }
+        decimal Amount { get; set; }
     }
 }

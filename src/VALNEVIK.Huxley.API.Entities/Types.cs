@@ -12,8 +12,16 @@ namespace VALNEVIK.Huxley.API.Entities
     {
     }
 
+    public interface IJournalLine
+    {
+        int AccountId { get; set; }
+        decimal Debit { get; set; }
+        decimal Credit { get; set; }
+    }
+
     public interface IJournalTransaction
     {
+        IList<IJournalLine> Lines { get; set; }
     }
 
     public interface ILinkedDocument

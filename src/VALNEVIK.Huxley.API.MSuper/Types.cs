@@ -2,6 +2,7 @@ namespace VALNEVIK.Huxley.API.MSuper
 {
     public interface IElectronicServiceAddress
     {
+        string Name { get; set; }
     }
 
     public interface IMSuperService
@@ -12,6 +13,7 @@ namespace VALNEVIK.Huxley.API.MSuper
 
     public interface ISuperannuationProduct
     {
+        string Usi { get; set; }
     }
 
     public interface IMSuperServiceResult

@@ -2,6 +2,8 @@ namespace VALNEVIK.Huxley.API.Projections
 {
     public interface IBatchPaymentStatusProjection
     {
+        int BatchPaymentId { get; set; }
+        string Status { get; set; }
     }
 
     public interface IPaymentEventProjection

@@ -16,6 +16,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 
     public class ManagePaymentsContainerResult
     {
+        public IList<ISuperBatchPayment> BatchPayments { get; set; }
     }
 
     public class PayEmployeeTemplateContainerService

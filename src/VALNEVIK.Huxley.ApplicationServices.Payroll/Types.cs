@@ -2,6 +2,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Payroll
 {
     public class EmployeePaySuperSyncResult
     {
+        public bool IsSynced { get; set; }
     }
 
     public class PayRunValidationService
