@@ -14,5 +14,9 @@ namespace VALNEVIK.ARLive.Services
         public const string Business = "Business";
         public const string StpDeclaration = "StpDeclaration";
         public const string PaymentSummary = "PaymentSummary";
+        public const string SuperEvent = "SuperEvent";
+        public const string SuperBatchPayment = "SuperBatchPayment";
+        public const string SuperFund = "SuperFund";
+        public const string LiveServiceStatus = "LiveServiceStatus";
     }
 }

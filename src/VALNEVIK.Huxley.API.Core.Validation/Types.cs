@@ -23,7 +23,11 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Stp_Employee_Birth_Date_Required,
         Stp_Business_Not_Registered,
         Stp_PayRun_Doesnt_Exist,
-        Stp_PayRun_Not_Declared
+        Stp_PayRun_Not_Declared,
+        PaySuper_Details_Required,
+        Employee_Doesnt_Exist,
+        BatchPayment_Doesnt_Exist,
+        SuperFund_Name_Required
     }
 
     public interface IValidationResult

@@ -16,6 +16,7 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface ILiveServiceRegisterStatus
     {
+        bool IsRegistered { get; set; }
     }
 
     public interface IPayRunStatus
@@ -29,5 +30,6 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface ISuperServiceAvailabilityStatus
     {
+        bool IsAvailable { get; set; }
     }
 }
