@@ -2,19 +2,36 @@ namespace VALNEVIK.ARLive.Services
 {
     public class CompanyDefaultFormContainerService : ContainerService<ICompanyDefaultFormContainer, ICompanyDefaultFormContainerResult>
     {
+        public override IEnumerable<BusinessRule<ICompanyDefaultFormContainer>> Rules => new[]
+        {
+            new BusinessRule<ICompanyDefaultFormContainer>(ValidationCodes.Default_Form_Name_Required, Severity.Error, "A default form needs its name.",
+                (container, context) => string.IsNullOrEmpty(container.CompanyDefaultForm?.FormName))
+        };
+
         public string GetCompanyDefaultFormByFormType(IExecutionContext context, CompanyDefaultFormType formType)
         {
-            throw new NotImplementedException();
+            return Find(context, formType)?.FormName;
         }
 
         public ICompanyDefaultFormContainerResult SetCompanyDefaultFormByFormType(IExecutionContext context, CompanyDefaultFormType formType, string formName)
         {
-            throw new NotImplementedException();
+            var container = ARLiveDynamicType<ICompanyDefaultFormContainer>.NewInstance();
+            container.CompanyDefaultForm = ARLiveDynamicType<ICompanyDefaultForm>.NewInstance();
+            container.CompanyDefaultForm.FormType = formType;
+            container.CompanyDefaultForm.FormName = formName;
+            return ProcessContainer(container, context, false);
         }
 
         protected override void Process(ICompanyDefaultFormContainer container, IExecutionContext context, ICompanyDefaultFormContainerResult result)
         {
-            throw new NotImplementedException();
+            var form = container.CompanyDefaultForm;
+            context.Connection.Delete(Tables.CompanyDefaultForm, Find(context, form.FormType)?.Id ?? 0);
+            form.Id = context.Connection.Insert(Tables.CompanyDefaultForm, form);
+        }
+
+        private static ICompanyDefaultForm Find(IExecutionContext context, CompanyDefaultFormType formType)
+        {
+            return context.Connection.Select<ICompanyDefaultForm>(Tables.CompanyDefaultForm).FirstOrDefault(f => f.FormType == formType);
         }
     }
 }

@@ -1,10 +1,20 @@
 namespace VALNEVIK.ARLive.Services
 {
+    /// <summary>
+    /// Saves the company file's one preferences record.
+    /// </summary>
     public class PreferencesContainerService : ContainerService<IPreferencesContainer, IPreferencesContainerResult>
     {
+        public override IEnumerable<BusinessRule<IPreferencesContainer>> Rules => new[]
+        {
+            new BusinessRule<IPreferencesContainer>(ValidationCodes.Preferences_Required, Severity.Error, "There are no preferences to save.",
+                (container, context) => container.Preferences == null)
+        };
+
         protected override void Process(IPreferencesContainer container, IExecutionContext context, IPreferencesContainerResult result)
         {
-            throw new NotImplementedException();
+            context.Connection.Delete(Tables.Preferences, context.Connection.Select<IPreferences>(Tables.Preferences).FirstOrDefault()?.Id ?? 0);
+            container.Preferences.Id = context.Connection.Insert(Tables.Preferences, container.Preferences);
         }
     }
 }

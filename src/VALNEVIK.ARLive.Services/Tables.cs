@@ -10,5 +10,10 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string FinancialYear = "FinancialYear";
+        public const string CompanyDefaultForm = "CompanyDefaultForm";
+        public const string CompanySendEmailProfile = "CompanySendEmailProfile";
+        public const string Preferences = "Preferences";
+        public const string ProfitSplit = "ProfitSplit";
     }
 }

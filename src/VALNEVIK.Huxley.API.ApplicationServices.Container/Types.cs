@@ -15,10 +15,12 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface ICompanyDefaultFormContainer
     {
+        ICompanyDefaultForm CompanyDefaultForm { get; set; }
     }
 
     public interface ICompanySendEmailProfileContainer
     {
+        ICompanySendEmailProfile CompanySendEmailProfile { get; set; }
     }
 
     public interface IDeclareStpPayRunContainer
@@ -81,14 +83,18 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IPaymentIdentificationContainer
     {
+        string Bsb { get; set; }
+        string AccountNumber { get; set; }
     }
 
     public interface IPreferencesContainer
     {
+        IPreferences Preferences { get; set; }
     }
 
     public interface IProfitSplitContainer
     {
+        IProfitSplit ProfitSplit { get; set; }
     }
 
     public interface IPurchaseBillContainer
@@ -150,9 +156,11 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IValidationContainer
     {
+        object Container { get; set; }
     }
 
     public interface IValidationRulesContainer
     {
+        string ContainerName { get; set; }
     }
 }

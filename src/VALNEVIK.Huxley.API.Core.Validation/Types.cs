@@ -12,7 +12,14 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        Financial_Year_Doesnt_Exist,
+        Previous_Financial_Year_Doesnt_Exist,
+        Default_Form_Name_Required,
+        Email_Sender_Required,
+        Preferences_Required,
+        Profit_Split_Required,
+        Profit_Split_Doesnt_Exist
     }
 
     public interface IValidationResult

@@ -8,8 +8,24 @@ namespace VALNEVIK.Huxley.API.Entities
     {
     }
 
+    public interface ICompanyDefaultForm
+    {
+        int Id { get; set; }
+        CompanyDefaultFormType FormType { get; set; }
+        string FormName { get; set; }
+    }
+
     public interface ICompanySendEmailProfile
     {
+        int Id { get; set; }
+        int DefaultEmailSenderId { get; set; }
+        bool IsDefault { get; set; }
+    }
+
+    public interface IFinancialYear
+    {
+        int Id { get; set; }
+        int Year { get; set; }
     }
 
     public interface IJournalTransaction
@@ -21,6 +37,11 @@ namespace VALNEVIK.Huxley.API.Entities
         Guid DocumentId { get; set; }
         Guid BusinessEventLifecycleUid { get; set; }
         IDocument Document { get; set; }
+    }
+
+    public interface IPreferences
+    {
+        int Id { get; set; }
     }
 
     public interface ISaleEvent
@@ -35,5 +56,7 @@ namespace VALNEVIK.Huxley.API.Entities
 
     public interface IProfitSplit
     {
+        int Id { get; set; }
+        DateTime StartDate { get; set; }
     }
 }
