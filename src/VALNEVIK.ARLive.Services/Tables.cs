@@ -18,5 +18,10 @@ namespace VALNEVIK.ARLive.Services
         public const string SuperBatchPayment = "SuperBatchPayment";
         public const string SuperFund = "SuperFund";
         public const string LiveServiceStatus = "LiveServiceStatus";
+        public const string FinancialYear = "FinancialYear";
+        public const string CompanyDefaultForm = "CompanyDefaultForm";
+        public const string CompanySendEmailProfile = "CompanySendEmailProfile";
+        public const string Preferences = "Preferences";
+        public const string ProfitSplit = "ProfitSplit";
     }
 }

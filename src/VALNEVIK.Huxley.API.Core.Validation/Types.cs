@@ -27,7 +27,14 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         PaySuper_Details_Required,
         Employee_Doesnt_Exist,
         BatchPayment_Doesnt_Exist,
-        SuperFund_Name_Required
+        SuperFund_Name_Required,
+        Financial_Year_Doesnt_Exist,
+        Previous_Financial_Year_Doesnt_Exist,
+        Default_Form_Name_Required,
+        Email_Sender_Required,
+        Preferences_Required,
+        Profit_Split_Required,
+        Profit_Split_Doesnt_Exist
     }
 
     public interface IValidationResult

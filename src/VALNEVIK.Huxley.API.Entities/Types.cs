@@ -8,8 +8,24 @@ namespace VALNEVIK.Huxley.API.Entities
     {
     }
 
+    public interface ICompanyDefaultForm
+    {
+        int Id { get; set; }
+        CompanyDefaultFormType FormType { get; set; }
+        string FormName { get; set; }
+    }
+
     public interface ICompanySendEmailProfile
     {
+        int Id { get; set; }
+        int DefaultEmailSenderId { get; set; }
+        bool IsDefault { get; set; }
+    }
+
+    public interface IFinancialYear
+    {
+        int Id { get; set; }
+        int Year { get; set; }
     }
 
     public interface IJournalLine
@@ -32,6 +48,11 @@ namespace VALNEVIK.Huxley.API.Entities
         int LinkedDocumentId { get; set; }
     }
 
+    public interface IPreferences
+    {
+        int Id { get; set; }
+    }
+
     public interface ISaleEvent
     {
         int SaleId { get; set; }
@@ -44,5 +65,7 @@ namespace VALNEVIK.Huxley.API.Entities
 
     public interface IProfitSplit
     {
+        int Id { get; set; }
+        DateTime StartDate { get; set; }
     }
 }
