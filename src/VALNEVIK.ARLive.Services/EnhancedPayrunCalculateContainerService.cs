@@ -1,10 +1,10 @@
 namespace VALNEVIK.ARLive.Services
 {
-    public class EnhancedPayrunCalculateContainerService : ContainerService<IStartPayRunContainer, IStartPayRunContainerResult>
+    /// <summary>
+    /// Starts a pay run as StartPayRunContainerService does, with the pay period's timesheet hours where there are any.
+    /// </summary>
+    public class EnhancedPayrunCalculateContainerService : StartPayRunContainerService
     {
-        protected override void Process(IStartPayRunContainer container, IExecutionContext context, IStartPayRunContainerResult result)
-        {
-            throw new NotImplementedException();
-        }
+        protected override bool UsesTimesheets => true;
     }
 }

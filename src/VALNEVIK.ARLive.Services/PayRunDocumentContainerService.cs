@@ -4,17 +4,22 @@ namespace VALNEVIK.ARLive.Services
     {
         public void DeletePayRunDocument(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            context.Connection.Delete(Tables.PayRunDocument, LoadPayRunDocument(context)?.PayRunDocumentId ?? 0);
         }
 
         public IPayRunDocument LoadPayRunDocument(IExecutionContext context)
         {
-            throw new NotImplementedException();
+            return context.Connection.Select<IPayRunDocument>(Tables.PayRunDocument).FirstOrDefault();
         }
 
         protected override void Process(IPayRunContainer container, IExecutionContext context, IContainerResult result)
         {
-            throw new NotImplementedException();
+            DeletePayRunDocument(context);
+            var document = ARLiveDynamicType<IPayRunDocument>.NewInstance();
+            document.PayRun = container.PayRun;
+            document.PayRunParameters = container.PayRunParameters;
+            document.UserName = context.CurrentUserName;
+            document.PayRunDocumentId = context.Connection.Insert(Tables.PayRunDocument, document);
         }
     }
 }

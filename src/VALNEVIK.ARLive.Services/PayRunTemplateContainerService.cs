@@ -4,27 +4,55 @@ namespace VALNEVIK.ARLive.Services
     {
         public IEmployeePaymentTemplate RecalculateHours(IPayRunTemplateReferenceDataContainer container, IEmployeePaymentTemplate employeePaymentTemplate, IEmployeePaymentTemplateFinancialLine editedLine)
         {
-            throw new NotImplementedException();
+            return Recompute(null, employeePaymentTemplate, editedLine, true);
         }
 
         public IEmployeePaymentTemplate RecalculateAmount(IPayRunTemplateReferenceDataContainer container, IEmployeePaymentTemplate employeePaymentTemplate, IEmployeePaymentTemplateFinancialLine editedLine)
         {
-            throw new NotImplementedException();
+            return Recompute(null, employeePaymentTemplate, editedLine, false);
         }
 
         public IEmployeePaymentTemplate CalculateHours(IPayRunTemplateReferenceDataContainer container, IEmployeePaymentTemplate employeePaymentTemplate, IEmployeePaymentTemplateHourlyLine editedLine)
         {
-            throw new NotImplementedException();
+            return Recompute(container, employeePaymentTemplate, editedLine, true);
         }
 
         public IEmployeePaymentTemplate CalculateAmount(IPayRunTemplateReferenceDataContainer container, IEmployeePaymentTemplate employeePaymentTemplate, IEmployeePaymentTemplateFinancialLine editedLine)
         {
-            throw new NotImplementedException();
+            return Recompute(container, employeePaymentTemplate, editedLine, false);
         }
 
         protected override void Process(IPayRunTemplateReferenceDataContainer container, IExecutionContext context, IPayRunTemplateContainerResult result)
         {
-            throw new NotImplementedException();
+            result.EmployeePaymentTemplates = container.Employees.Where(e => e.StandardPay != null).Select(employee =>
+            {
+                var template = ARLiveDynamicType<IEmployeePaymentTemplate>.NewInstance();
+                template.EmployeeId = employee.EmployeeId;
+                template.Lines = new List<IEmployeePaymentTemplateFinancialLine>();
+                foreach (var standard in employee.StandardPay)
+                {
+                    var line = ARLiveDynamicType<IEmployeePaymentTemplateHourlyLine>.NewInstance();
+                    line.PayrollCategoryId = standard.PayrollCategoryId;
+                    line.Hours = container.TimesheetSummaries?.FirstOrDefault(t => t.EmployeeId == employee.EmployeeId && t.PayrollCategoryId == line.PayrollCategoryId)?.Hours ?? standard.Hours;
+                    template.Lines.Add(line);
+                    CalculateAmount(container, template, line);
+                }
+
+                return template;
+            }).ToList();
+            result.NeedCheckSGAmountForUnderEighteenEmployee = container.Employees.Any(e => e.DateOfBirth?.AddYears(18) > container.PayRunParameters?.PaymentDate);
+        }
+
+        // Calculating takes the rate from the reference data, recalculating (no container) keeps the line's edited rate.
+        private static IEmployeePaymentTemplate Recompute(IPayRunTemplateReferenceDataContainer container, IEmployeePaymentTemplate template, IEmployeePaymentTemplateFinancialLine line, bool hours)
+        {
+            line.Rate = container?.Employees.First(e => e.EmployeeId == template.EmployeeId).HourlyRate ?? line.Rate;
+            line.Amount = hours ? line.Amount : Math.Round(line.Hours * line.Rate, 2, MidpointRounding.AwayFromZero);
+            line.Hours = !hours || line.Rate == 0 ? line.Hours : Math.Round(line.Amount / line.Rate, 2, MidpointRounding.AwayFromZero);
+            template.Lines = template.Lines.Select(l => l.PayrollCategoryId == line.PayrollCategoryId ? line : l).ToList();
+            template.TotalHours = template.Lines.Sum(l => l.Hours);
+            template.TotalAmount = template.Lines.Sum(l => l.Amount);
+            return template;
         }
     }
 }

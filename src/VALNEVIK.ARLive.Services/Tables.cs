@@ -10,5 +10,10 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string PayrollCategory = "PayrollCategory";
+        public const string PayrollSettings = "PayrollSettings";
+        public const string Timesheet = "Timesheet";
+        public const string PayRunDocument = "PayRunDocument";
+        public const string PayRunJournal = "PayRunJournal";
     }
 }

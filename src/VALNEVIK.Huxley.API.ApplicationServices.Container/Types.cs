@@ -53,19 +53,24 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
     {
     }
 
-    public interface IPayEmployeeTemplateContainer
+    public interface IPayEmployeeTemplateContainer : IExecutePayRunContainer
     {
     }
 
     public interface IPayRunContainer
     {
+        IPayRun PayRun { get; set; }
+        IPayRunParameters PayRunParameters { get; set; }
     }
 
     public interface IPayRunTemplateReferenceDataContainer
     {
+        IList<IEmployee> Employees { get; set; }
+        IPayRunParameters PayRunParameters { get; set; }
+        IList<IPayrollTimesheetSummaryProjection> TimesheetSummaries { get; set; }
     }
 
-    public interface IPayRunValidationContainer
+    public interface IPayRunValidationContainer : IExecutePayRunContainer
     {
     }
 
@@ -142,6 +147,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IStartPayRunContainer
     {
+        IPayRunParameters PayRunParameters { get; set; }
     }
 
     public interface ISuperannuationFundContainer

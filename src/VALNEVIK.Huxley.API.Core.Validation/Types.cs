@@ -12,7 +12,10 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        PayRun_Parameters_Required,
+        PayRun_Employees_Required,
+        Payroll_Settings_Required
     }
 
     public interface IValidationResult

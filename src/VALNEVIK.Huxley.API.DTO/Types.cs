@@ -18,6 +18,7 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface IPayRunStatus
     {
+        bool IsActive { get; set; }
     }
 
     public interface IStpBusinessDetails

@@ -12,8 +12,16 @@ namespace VALNEVIK.Huxley.API.Entities
     {
     }
 
+    public interface IJournalLine
+    {
+        int AccountId { get; set; }
+        decimal Amount { get; set; }
+    }
+
     public interface IJournalTransaction
     {
+        DateTime Date { get; set; }
+        IList<IJournalLine> Lines { get; set; }
     }
 
     public interface ILinkedDocument

@@ -10,6 +10,9 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPayrollTimesheetSummaryProjection
     {
+        int EmployeeId { get; set; }
+        int PayrollCategoryId { get; set; }
+        decimal Hours { get; set; }
     }
 
     public interface IPurchaseEventProjection
