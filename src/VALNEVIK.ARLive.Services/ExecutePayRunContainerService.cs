@@ -9,7 +9,8 @@ namespace VALNEVIK.ARLive.Services
         public IJournalTransaction PreviewJournals(IPayEmployeeTemplateContainer container, Tree<IBusinessOperation> defaultTree, bool ignoreWarnings)
         {
             var context = defaultTree.Root.Context;
-            return ValidateContainer(container, context).ValidationResults.Any(r => r.Severity == Severity.Error || !ignoreWarnings) ? null : Journal(container.PayRun, context);
+            var blocked = ValidateContainer(container, context).ValidationResults.Any(r => r.Severity == Severity.Error || !ignoreWarnings);
+            return blocked ? null : Journal(container.PayRun, context);
         }
 
         public void AddPayrollCategories(IExecutionContext context, int employeeId, int[] payrollCategories)
