@@ -38,7 +38,7 @@ namespace VALNEVIK.ARLive.Services
             var superEvent = container.PaySuperannuationEvent;
             var total = superEvent.Summaries.Sum(s => s.Amount);
             var journal = ARLiveDynamicType<IJournalTransaction>.NewInstance();
-            journal.Lines = new[] { JournalLine(superEvent.PayableAccountId, total, 0), JournalLine(superEvent.AccountId, 0, total) };
+            journal.Lines = new[] { JournalLine(superEvent.PayableAccountId, total), JournalLine(superEvent.AccountId, -total) };
             return journal;
         }
 
@@ -69,12 +69,11 @@ namespace VALNEVIK.ARLive.Services
             return summary;
         }
 
-        private static IJournalLine JournalLine(int accountId, decimal debit, decimal credit)
+        private static IJournalLine JournalLine(int accountId, decimal amount)
         {
             var line = ARLiveDynamicType<IJournalLine>.NewInstance();
             line.AccountId = accountId;
-            line.Debit = debit;
-            line.Credit = credit;
+            line.Amount = amount;
             return line;
         }
     }

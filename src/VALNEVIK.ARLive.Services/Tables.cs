@@ -23,5 +23,10 @@ namespace VALNEVIK.ARLive.Services
         public const string CompanySendEmailProfile = "CompanySendEmailProfile";
         public const string Preferences = "Preferences";
         public const string ProfitSplit = "ProfitSplit";
+        public const string PayrollCategory = "PayrollCategory";
+        public const string PayrollSettings = "PayrollSettings";
+        public const string Timesheet = "Timesheet";
+        public const string PayRunDocument = "PayRunDocument";
+        public const string PayRunJournal = "PayRunJournal";
     }
 }

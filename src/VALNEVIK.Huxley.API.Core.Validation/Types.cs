@@ -34,7 +34,10 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Email_Sender_Required,
         Preferences_Required,
         Profit_Split_Required,
-        Profit_Split_Doesnt_Exist
+        Profit_Split_Doesnt_Exist,
+        PayRun_Parameters_Required,
+        PayRun_Employees_Required,
+        Payroll_Settings_Required
     }
 
     public interface IValidationResult

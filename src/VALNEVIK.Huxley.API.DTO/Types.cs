@@ -21,6 +21,7 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface IPayRunStatus
     {
+        bool IsActive { get; set; }
     }
 
     public interface IStpBusinessDetails

@@ -31,12 +31,12 @@ namespace VALNEVIK.Huxley.API.Entities
     public interface IJournalLine
     {
         int AccountId { get; set; }
-        decimal Debit { get; set; }
-        decimal Credit { get; set; }
+        decimal Amount { get; set; }
     }
 
     public interface IJournalTransaction
     {
+        DateTime Date { get; set; }
         IList<IJournalLine> Lines { get; set; }
     }
 

@@ -12,6 +12,9 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPayrollTimesheetSummaryProjection
     {
+        int EmployeeId { get; set; }
+        int PayrollCategoryId { get; set; }
+        decimal Hours { get; set; }
     }
 
     public interface IPurchaseEventProjection

@@ -17,7 +17,7 @@ public class Issue9Tests
         var container = New<IPaySuperannuationContainer>(c => c.PaySuperannuationEvent = New<IPaySuperannuationEvent>(e => { e.AccountId = 1; e.PayableAccountId = 2; e.Summaries = new[] { line }; }));
         var journal = InvokeRecapForPaySuper(file, container).Lines;
         var batch = InvokeSaveSuperannuationEvent(file, container, false).BatchPayment;
-        Assert.Equal((2, 100m, 1), (journal[0].AccountId, journal[0].Debit, journal[1].AccountId));
+        Assert.Equal((2, 100m, 1), (journal[0].AccountId, journal[0].Amount, journal[1].AccountId));
         Assert.Equal(100, InvokeLoadSuperSummaryForId(file, batch.EventId).BatchPayment.Amount);
         Assert.Equal(200, InvokeLoadSuperSummary(file).PaySuperannuationSummaryList.Single().Amount);
 
