@@ -4,7 +4,7 @@ namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
     {
         public IList<IPaymentEventProjection> GetPaymentEvents(IExecutionContext context, IGetPaymentEventsFilter filter)
         {
-            throw new NotImplementedException();
+            return context.Connection.Select<IPaymentEventProjection>(Tables.CashPayment).Where(p => filter.CardId == 0 || p.CardId == filter.CardId).ToList();
         }
     }
 }

@@ -4,7 +4,7 @@ namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
     {
         public IList<IPurchaseEventProjection> GetPurchaseEvents(IExecutionContext context, IGetPurchaseEventsFilter filter)
         {
-            throw new NotImplementedException();
+            return context.Connection.Select<IPurchaseEventProjection>(Tables.Purchase).Where(p => filter.CardId == 0 || p.CardId == filter.CardId).ToList();
         }
     }
 }

@@ -2,9 +2,15 @@ namespace VALNEVIK.ARLive.Services
 {
     public class AccountContainerService : ContainerService<IAccountContainer, IAccountContainerResult>
     {
+        public override IEnumerable<BusinessRule<IAccountContainer>> Rules => new[]
+        {
+            new BusinessRule<IAccountContainer>(ValidationCodes.Account_Doesnt_Exist, Severity.Error, "The account's header account does not exist.",
+                (container, context) => container.Account.ParentAccountId > 0 && context.Connection.Get<object>(Tables.Account, container.Account.ParentAccountId) == null)
+        };
+
         protected override void Process(IAccountContainer container, IExecutionContext context, IAccountContainerResult result)
         {
-            throw new NotImplementedException();
+            container.Account.AccountId = context.Connection.Insert(Tables.Account, container.Account);
         }
     }
 }

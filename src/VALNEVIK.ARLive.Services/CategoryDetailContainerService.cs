@@ -4,7 +4,7 @@ namespace VALNEVIK.ARLive.Services
     {
         protected override void Process(ICategoryContainer container, IExecutionContext context, ICategoryDetailContainerResult result)
         {
-            throw new NotImplementedException();
+            container.Category.CategoryId = context.Connection.Insert(Tables.Category, container.Category);
         }
     }
 }

@@ -2,9 +2,17 @@ namespace VALNEVIK.ARLive.Services
 {
     public class ReceiveMoneyContainerService : ContainerService<IReceiveMoneyContainer, IReceiveMoneyContainerResult>
     {
+        public override IEnumerable<BusinessRule<IReceiveMoneyContainer>> Rules =>
+            SpendMoneyContainerService.CardRules<IReceiveMoneyContainer>(c => c.CashReceiptEvent?.CardId);
+
         protected override void Process(IReceiveMoneyContainer container, IExecutionContext context, IReceiveMoneyContainerResult result)
         {
-            throw new NotImplementedException();
+            var receipt = container.CashReceiptEvent;
+            receipt.Uid = Guid.NewGuid();
+            receipt.CashReceiptId = context.Connection.Insert(Tables.CashReceipt, receipt);
+            receipt.EventId = context.Connection.Insert(Tables.BusinessEvent, receipt);
+            result.UpdatedCashReceiptId = receipt.CashReceiptId;
+            result.LastCreatedEventId = receipt.EventId;
         }
     }
 }

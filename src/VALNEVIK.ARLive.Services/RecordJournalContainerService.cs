@@ -2,9 +2,32 @@ namespace VALNEVIK.ARLive.Services
 {
     public class RecordJournalContainerService : ContainerService<IRecordJournalContainer, IRecordJournalContainerResult>
     {
+        public override IEnumerable<BusinessRule<IRecordJournalContainer>> Rules => new[]
+        {
+            new BusinessRule<IRecordJournalContainer>(ValidationCodes.Journal_Not_Balanced, Severity.Error, "Each journal needs lines that balance.",
+                (container, context) => container.RecordJournals?.Any(j => j.Lines?.Any() != true || j.Lines.Sum(l => l.Amount) != 0) != false),
+            new BusinessRule<IRecordJournalContainer>(ValidationCodes.Account_Doesnt_Exist, Severity.Error, "A journal line's account does not exist.",
+                (container, context) => container.RecordJournals?.Any(j => j.Lines?.Any(l => context.Connection.Get<object>(Tables.Account, l.AccountId) == null) == true) == true)
+        };
+
         protected override void Process(IRecordJournalContainer container, IExecutionContext context, IRecordJournalContainerResult result)
         {
-            throw new NotImplementedException();
+            foreach (var journal in container.RecordJournals)
+            {
+                journal.Uid = Guid.NewGuid();
+                journal.RecordJournalId = context.Connection.Insert(Tables.RecordJournal, journal);
+                journal.EventId = context.Connection.Insert(Tables.BusinessEvent, journal);
+            }
+
+            result.RecordJournalIds = container.RecordJournals.Select(j => j.RecordJournalId).ToList();
+        }
+
+        // The bridge lists RecordJournalIds even when nothing was processed.
+        protected override IRecordJournalContainerResult NewResult(IRecordJournalContainer container)
+        {
+            var result = base.NewResult(container);
+            result.RecordJournalIds = new int[0];
+            return result;
         }
     }
 }

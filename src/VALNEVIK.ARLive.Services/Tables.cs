@@ -10,5 +10,11 @@ namespace VALNEVIK.ARLive.Services
         public const string Sale = "Sale";
         public const string Employee = "Employee";
         public const string PayRun = "PayRun";
+        public const string CashPayment = "CashPayment";
+        public const string CashReceipt = "CashReceipt";
+        public const string Purchase = "Purchase";
+        public const string RecordJournal = "RecordJournal";
+        public const string Account = "Account";
+        public const string Category = "Category";
     }
 }

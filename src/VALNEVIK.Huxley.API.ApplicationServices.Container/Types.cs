@@ -2,6 +2,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 {
     public interface IAccountContainer
     {
+        IAccount Account { get; set; }
     }
 
     public interface IAuthorisePaymentContainer
@@ -11,6 +12,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface ICategoryContainer
     {
+        ICategory Category { get; set; }
     }
 
     public interface ICompanyDefaultFormContainer
@@ -93,6 +95,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IPurchaseBillContainer
     {
+        IPurchaseEvent PurchaseEvent { get; set; }
     }
 
     public interface IReceiveMoneyContainer
@@ -102,6 +105,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
 
     public interface IRecordJournalContainer
     {
+        IList<IRecordJournal> RecordJournals { get; set; }
     }
 
     public interface IRegisterEmployeesWithLiveSuperContainer

@@ -12,7 +12,13 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
         Sale_Card_Required,
-        Card_Doesnt_Exist
+        Card_Doesnt_Exist,
+        Card_Required,
+        Supplier_Invoice_Number_Used,
+        Journal_Not_Balanced,
+        Journal_Doesnt_Exist,
+        Account_Doesnt_Exist,
+        Header_Account_Has_Accounts
     }
 
     public interface IValidationResult

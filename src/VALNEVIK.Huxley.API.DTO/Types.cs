@@ -6,10 +6,14 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface IGetPaymentEventsFilter
     {
+        // 0 for every card.
+        int CardId { get; set; }
     }
 
     public interface IGetPurchaseEventsFilter
     {
+        // 0 for every card.
+        int CardId { get; set; }
     }
 
     public interface ILiveServiceRegisterStatus

@@ -6,6 +6,10 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPaymentEventProjection
     {
+        int EventId { get; set; }
+        int CardId { get; set; }
+        Guid Uid { get; set; }
+        Guid LifecycleUid { get; set; }
     }
 
     public interface IPayrollTimesheetSummaryProjection
@@ -14,6 +18,11 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPurchaseEventProjection
     {
+        int EventId { get; set; }
+        int CardId { get; set; }
+        Guid Uid { get; set; }
+        Guid LifecycleUid { get; set; }
+        string SupplierInvoiceNumber { get; set; }
     }
 
     public interface ISentEmailLogProjection
