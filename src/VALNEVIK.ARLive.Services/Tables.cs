@@ -28,5 +28,11 @@ namespace VALNEVIK.ARLive.Services
         public const string Timesheet = "Timesheet";
         public const string PayRunDocument = "PayRunDocument";
         public const string PayRunJournal = "PayRunJournal";
+        public const string CashPayment = "CashPayment";
+        public const string CashReceipt = "CashReceipt";
+        public const string Purchase = "Purchase";
+        public const string RecordJournal = "RecordJournal";
+        public const string Account = "Account";
+        public const string Category = "Category";
     }
 }

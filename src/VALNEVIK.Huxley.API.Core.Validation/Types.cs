@@ -37,7 +37,13 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         Profit_Split_Doesnt_Exist,
         PayRun_Parameters_Required,
         PayRun_Employees_Required,
-        Payroll_Settings_Required
+        Payroll_Settings_Required,
+        Card_Required,
+        Supplier_Invoice_Number_Used,
+        Journal_Not_Balanced,
+        Journal_Doesnt_Exist,
+        Account_Doesnt_Exist,
+        Header_Account_Has_Accounts
     }
 
     public interface IValidationResult

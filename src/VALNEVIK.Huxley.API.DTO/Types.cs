@@ -8,10 +8,14 @@ namespace VALNEVIK.Huxley.API.DTO
 
     public interface IGetPaymentEventsFilter
     {
+        // 0 for every card.
+        int CardId { get; set; }
     }
 
     public interface IGetPurchaseEventsFilter
     {
+        // 0 for every card.
+        int CardId { get; set; }
     }
 
     public interface ILiveServiceRegisterStatus

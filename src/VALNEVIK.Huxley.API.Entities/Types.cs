@@ -1,11 +1,27 @@
 namespace VALNEVIK.Huxley.API.Entities
 {
-    public interface ICashPaymentEvent
+    public interface IAccount
     {
+        int AccountId { get; set; }
+        int ParentAccountId { get; set; }
+    }
+
+    public interface ICashPaymentEvent : IPaymentEventProjection
+    {
+        int CashPaymentId { get; set; }
     }
 
     public interface ICashReceiptEvent
     {
+        int CashReceiptId { get; set; }
+        int CardId { get; set; }
+        int EventId { get; set; }
+        Guid Uid { get; set; }
+    }
+
+    public interface ICategory
+    {
+        int CategoryId { get; set; }
     }
 
     public interface ICompanyDefaultForm
@@ -31,6 +47,9 @@ namespace VALNEVIK.Huxley.API.Entities
     public interface IJournalLine
     {
         int AccountId { get; set; }
+        /// <summary>
+        /// Debits are positive, credits negative.
+        /// </summary>
         decimal Amount { get; set; }
     }
 
@@ -51,6 +70,19 @@ namespace VALNEVIK.Huxley.API.Entities
     public interface IPreferences
     {
         int Id { get; set; }
+    }
+
+    public interface IPurchaseEvent : IPurchaseEventProjection
+    {
+        int PurchaseId { get; set; }
+    }
+
+    public interface IRecordJournal
+    {
+        int RecordJournalId { get; set; }
+        int EventId { get; set; }
+        Guid Uid { get; set; }
+        IList<IJournalLine> Lines { get; set; }
     }
 
     public interface ISaleEvent

@@ -8,6 +8,10 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPaymentEventProjection
     {
+        int EventId { get; set; }
+        int CardId { get; set; }
+        Guid Uid { get; set; }
+        Guid LifecycleUid { get; set; }
     }
 
     public interface IPayrollTimesheetSummaryProjection
@@ -19,6 +23,11 @@ namespace VALNEVIK.Huxley.API.Projections
 
     public interface IPurchaseEventProjection
     {
+        int EventId { get; set; }
+        int CardId { get; set; }
+        Guid Uid { get; set; }
+        Guid LifecycleUid { get; set; }
+        string SupplierInvoiceNumber { get; set; }
     }
 
     public interface ISentEmailLogProjection
