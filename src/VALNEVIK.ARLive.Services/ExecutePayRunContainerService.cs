@@ -55,7 +55,7 @@ namespace VALNEVIK.ARLive.Services
             return journal;
         }
 
-        private static IJournalLine JournalLine(int accountId, decimal amount)
+        internal static IJournalLine JournalLine(int accountId, decimal amount)
         {
             var line = ARLiveDynamicType<IJournalLine>.NewInstance();
             line.AccountId = accountId;

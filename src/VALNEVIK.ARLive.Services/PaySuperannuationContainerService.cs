@@ -38,7 +38,7 @@ namespace VALNEVIK.ARLive.Services
             var superEvent = container.PaySuperannuationEvent;
             var total = superEvent.Summaries.Sum(s => s.Amount);
             var journal = ARLiveDynamicType<IJournalTransaction>.NewInstance();
-            journal.Lines = new[] { JournalLine(superEvent.PayableAccountId, total), JournalLine(superEvent.AccountId, -total) };
+            journal.Lines = new[] { ExecutePayRunContainerService.JournalLine(superEvent.PayableAccountId, total), ExecutePayRunContainerService.JournalLine(superEvent.AccountId, -total) };
             return journal;
         }
 
@@ -67,14 +67,6 @@ namespace VALNEVIK.ARLive.Services
             summary.EmployeeId = employeeId;
             summary.Amount = amount;
             return summary;
-        }
-
-        private static IJournalLine JournalLine(int accountId, decimal amount)
-        {
-            var line = ARLiveDynamicType<IJournalLine>.NewInstance();
-            line.AccountId = accountId;
-            line.Amount = amount;
-            return line;
         }
     }
 }

@@ -5,13 +5,7 @@ namespace VALNEVIK.ARLive.Services
     /// </summary>
     public class SaleEventContainerService : ContainerService<ISaleEventContainer, ISaleEventContainerResult>
     {
-        public override IEnumerable<BusinessRule<ISaleEventContainer>> Rules => new[]
-        {
-            new BusinessRule<ISaleEventContainer>(ValidationCodes.Sale_Card_Required, Severity.Error, "A sale needs its customer card.",
-                (container, context) => container.SaleEvent == null || container.SaleEvent.CardId == 0),
-            new BusinessRule<ISaleEventContainer>(ValidationCodes.Card_Doesnt_Exist, Severity.Error, "The sale's customer card does not exist.",
-                (container, context) => container.SaleEvent?.CardId > 0 && context.Connection.Get<object>(Tables.Card, container.SaleEvent.CardId) == null)
-        };
+        public override IEnumerable<BusinessRule<ISaleEventContainer>> Rules => SpendMoneyContainerService.CardRules<ISaleEventContainer>(c => c.SaleEvent?.CardId);
 
         protected override void Process(ISaleEventContainer container, IExecutionContext context, ISaleEventContainerResult result)
         {

@@ -11,7 +11,6 @@ namespace VALNEVIK.Huxley.API.Core.Validation
         InTrayUpdateFailed,
         Linked_Document_Doesnt_Exist,
         InTrayDeleteFailed,
-        Sale_Card_Required,
         Card_Doesnt_Exist,
         Notification_Recipient_Required,
         Linked_Document_Already_Exists,

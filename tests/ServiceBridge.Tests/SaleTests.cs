@@ -24,7 +24,7 @@ public class SaleTests
         var noCard = Bridge.InvokeSaleEventProcess(file, StandIns.New<ISaleEventContainer>(c => c.SaleEvent = StandIns.New<ISaleEvent>()), true);
         var missingCard = Bridge.InvokeSaleEventProcess(file, StandIns.New<ISaleEventContainer>(c => c.SaleEvent = StandIns.New<ISaleEvent>(s => s.CardId = 7)), true);
 
-        Assert.Equal(ValidationCodes.Sale_Card_Required, Assert.Single(noCard.ValidationResults).Code);
+        Assert.Equal(ValidationCodes.Card_Required, Assert.Single(noCard.ValidationResults).Code);
         Assert.Equal(Severity.Error, Assert.Single(missingCard.ValidationResults).Severity);
         Assert.Equal(ValidationCodes.Card_Doesnt_Exist, missingCard.ValidationResults.Single().Code);
         Assert.Empty(file.Db().Select<object>("Sale"));
