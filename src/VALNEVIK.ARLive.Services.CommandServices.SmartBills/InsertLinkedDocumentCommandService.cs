@@ -14,9 +14,7 @@ namespace VALNEVIK.ARLive.Services.CommandServices.SmartBills
 
         protected override void Process(ILinkedDocumentContainer container, IExecutionContext context, IContainerResult result)
         {
-            var link = container.LinkedDocument;
-            link.LinkedDocumentId = context.Connection.Insert(Tables.LinkedDocument, link);
-            context.Connection.Update(Tables.LinkedDocument, link.LinkedDocumentId, link);
+            container.LinkedDocument.LinkedDocumentId = context.Connection.Insert(Tables.LinkedDocument, container.LinkedDocument);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace VALNEVIK.ARLive.Services
             {
                 PaySuperannuationEvent = superEvent,
                 PaySuperannuationSummaryList = superEvent?.Summaries,
-                NextEventId = context.Connection.Select<object>(Tables.SuperEvent).Count + 1,
+                NextEventId = NextEventId(context),
                 BatchPayment = context.Connection.Select<ISuperBatchPayment>(Tables.SuperBatchPayment).FirstOrDefault(b => b.EventId == superEventId)
             };
         }
@@ -29,7 +29,7 @@ namespace VALNEVIK.ARLive.Services
                 PaySuperannuationSummaryList = context.Connection.Select<IPayRun>(Tables.PayRun).SelectMany(p => p.EmployeePaymentTemplates)
                     .Select(t => Summary(t.EmployeeId, t.SuperAmount)).Concat(paid).GroupBy(s => s.EmployeeId)
                     .Select(g => Summary(g.Key, g.Sum(s => s.Amount))).Where(s => s.Amount > 0).ToList(),
-                NextEventId = context.Connection.Select<object>(Tables.SuperEvent).Count + 1
+                NextEventId = NextEventId(context)
             };
         }
 
@@ -57,8 +57,13 @@ namespace VALNEVIK.ARLive.Services
             batch.BatchPaymentId = context.Connection.Insert(Tables.SuperBatchPayment, batch);
             result.PaySuperannuationEvent = superEvent;
             result.PaySuperannuationSummaryList = superEvent.Summaries;
-            result.NextEventId = context.Connection.Select<object>(Tables.SuperEvent).Count + 1;
+            result.NextEventId = NextEventId(context);
             result.BatchPayment = batch;
+        }
+
+        private static int NextEventId(IExecutionContext context)
+        {
+            return context.Connection.Select<object>(Tables.SuperEvent).Count + 1;
         }
 
         private static IPaySuperannuationSummary Summary(int employeeId, decimal amount)
