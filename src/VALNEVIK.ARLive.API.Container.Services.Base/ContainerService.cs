@@ -11,11 +11,14 @@ namespace VALNEVIK.ARLive.API.Container.Services.Base
     public record BusinessRule<TContainer>(ValidationCodes Code, Severity Severity, string Message,
         Func<TContainer, IExecutionContext, bool> IsBroken) : IBusinessRuleDescriptor
     {
-        public IValidationResult ToResult(params object[] parameters)
+        public IValidationResult ToResult()
         {
-            return NewResult(Code, Severity, parameters.Length == 0 ? new object[] { Message } : parameters);
+            return BusinessRule.NewResult(Code, Severity, Message);
         }
+    }
 
+    public static class BusinessRule
+    {
         public static IValidationResult NewResult(ValidationCodes code, Severity severity, params object[] parameters)
         {
             var result = ARLiveDynamicType<IValidationResult>.NewInstance();
@@ -60,10 +63,5 @@ namespace VALNEVIK.ARLive.API.Container.Services.Base
         }
 
         protected abstract void Process(TContainer container, IExecutionContext context, TResult result);
-
-        protected static void AddResult(TResult result, ValidationCodes code, Severity severity, params object[] parameters)
-        {
-            result.ValidationResults = result.ValidationResults.Append(BusinessRule<TContainer>.NewResult(code, severity, parameters)).ToList();
-        }
     }
 }

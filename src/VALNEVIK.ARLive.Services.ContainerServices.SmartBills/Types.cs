@@ -2,7 +2,7 @@ namespace VALNEVIK.ARLive.Services.ContainerServices.SmartBills
 {
     public class LinkExistingBillContainerService
     {
-            public class GetPurchaseEventsResponse
+        public class GetPurchaseEventsResponse
         {
             public IList<IPurchaseEventProjection> PurchaseEvents { get; set; }
         }
@@ -10,7 +10,7 @@ namespace VALNEVIK.ARLive.Services.ContainerServices.SmartBills
 
     public class LinkExistingPaymentContainerService
     {
-            public class GetPaymentEventsResponse
+        public class GetPaymentEventsResponse
         {
             public IList<IPaymentEventProjection> PaymentEvents { get; set; }
         }

@@ -1,7 +1,7 @@
 namespace VALNEVIK.ARLive.Services.QueryServices.SmartBills
 {
     /// <summary>
-    /// Registers the file uploaded under the key as a document named by its key.
+    /// Registers the file uploaded under the key as a document whose id is the key, named by the file name.
     /// </summary>
     public class EndTrinityUploadQueryService
     {

@@ -13,11 +13,11 @@ namespace VALNEVIK.ARLive.Services
             {
                 if (!accounts.Any(a => a.AccountId == id))
                 {
-                    results.Add(BusinessRule<IAccount>.NewResult(ValidationCodes.Account_Doesnt_Exist, Severity.Error, id));
+                    results.Add(BusinessRule.NewResult(ValidationCodes.Account_Doesnt_Exist, Severity.Error, id));
                 }
                 else if (!ignoreHeaderAccountDeleteRegisterValuesRule && accounts.Any(a => a.ParentAccountId == id))
                 {
-                    results.Add(BusinessRule<IAccount>.NewResult(ValidationCodes.Header_Account_Has_Accounts, Severity.Warning, id));
+                    results.Add(BusinessRule.NewResult(ValidationCodes.Header_Account_Has_Accounts, Severity.Warning, id));
                 }
             }
 

@@ -14,12 +14,15 @@ namespace VALNEVIK.ARLive.Services
             result.FeatureSettingsDict = (settings ?? new Dictionary<string, JsonElement>()).ToDictionary(s => s.Key, s => Value(s.Value));
         }
 
-        private static object Value(JsonElement value) => value.ValueKind switch
+        private static object Value(JsonElement value)
         {
-            JsonValueKind.True or JsonValueKind.False => value.GetBoolean(),
-            JsonValueKind.Number => value.GetDecimal(),
-            JsonValueKind.String => value.GetString(),
-            _ => value
-        };
+            return value.ValueKind switch
+            {
+                JsonValueKind.True or JsonValueKind.False => value.GetBoolean(),
+                JsonValueKind.Number => value.GetDecimal(),
+                JsonValueKind.String => value.GetString(),
+                _ => value
+            };
+        }
     }
 }

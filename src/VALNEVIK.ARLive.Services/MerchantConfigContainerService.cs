@@ -23,7 +23,9 @@ namespace VALNEVIK.ARLive.Services
             }
         }
 
-        private static Type ResultType(IMerchantConfigContainer container) => container.ServiceName == MerchantConfigForService.OnlinePayment
-            ? typeof(IOnlinePaymentSettingsResult) : typeof(IInvoiceControlsResult);
+        private static Type ResultType(IMerchantConfigContainer container)
+        {
+            return container.ServiceName == MerchantConfigForService.OnlinePayment ? typeof(IOnlinePaymentSettingsResult) : typeof(IInvoiceControlsResult);
+        }
     }
 }

@@ -5,7 +5,7 @@ namespace VALNEVIK.ARLive.Services
         public IEnumerable<IValidationResult> Delete(IExecutionContext context, int profitSplitId, bool ignoreWarnings)
         {
             return context.Connection.Delete(Tables.ProfitSplit, profitSplitId) ? Enumerable.Empty<IValidationResult>()
-                : new[] { BusinessRule<IProfitSplitContainer>.NewResult(ValidationCodes.Profit_Split_Doesnt_Exist, Severity.Error, profitSplitId) };
+                : new[] { BusinessRule.NewResult(ValidationCodes.Profit_Split_Doesnt_Exist, Severity.Error, profitSplitId) };
         }
     }
 }

@@ -14,7 +14,7 @@ namespace VALNEVIK.ARLive.Services
         {
             var journals = eventIds.Select(id => context.Connection.Get<object>(Tables.BusinessEvent, id) as IRecordJournal).ToList();
             var results = eventIds.Where((id, i) => journals[i] == null)
-                .Select(id => BusinessRule<IRecordJournal>.NewResult(ValidationCodes.Journal_Doesnt_Exist, Severity.Error, id)).ToList();
+                .Select(id => BusinessRule.NewResult(ValidationCodes.Journal_Doesnt_Exist, Severity.Error, id)).ToList();
             if (results.Count == 0)
             {
                 foreach (var journal in journals)

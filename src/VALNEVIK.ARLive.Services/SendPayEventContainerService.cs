@@ -12,12 +12,19 @@ namespace VALNEVIK.ARLive.Services
         };
 
         public IEmployeePaymentStatus GetStpPayRunStatus(IExecutionContext context, string authToken, int paymentEventId)
-            => Gateway(context, authToken).Get<IEmployeePaymentStatus>(PayEventPath(context, paymentEventId));
+        {
+            return Gateway(context, authToken).Get<IEmployeePaymentStatus>(PayEventPath(context, paymentEventId));
+        }
 
         public IStpBusinessDetails GetStpBusinessDetails(IExecutionContext context, string authToken)
-            => Gateway(context, authToken).Get<IStpBusinessDetails>(context.Licence.DataFileGuid + "/business");
+        {
+            return Gateway(context, authToken).Get<IStpBusinessDetails>(context.Licence.DataFileGuid + "/business");
+        }
 
-        public static string Abn(IExecutionContext context) => context.Connection.Select<IStpBusinessDetails>(Tables.Business).FirstOrDefault()?.Abn;
+        public static string Abn(IExecutionContext context)
+        {
+            return context.Connection.Select<IStpBusinessDetails>(Tables.Business).FirstOrDefault()?.Abn;
+        }
 
         protected override void Process(ISendPayEventContainer container, IExecutionContext context, ISendPayEventContainerResult result)
         {
@@ -27,8 +34,14 @@ namespace VALNEVIK.ARLive.Services
                 new { PayRun = payRun, Abn = Abn(context), Employees = employees, Status = "Sent" });
         }
 
-        private static OnlineServiceClient Gateway(IExecutionContext context, string authToken) => new OnlineServiceClient(context.Configuration.StpApiUrl, authToken);
+        private static OnlineServiceClient Gateway(IExecutionContext context, string authToken)
+        {
+            return new OnlineServiceClient(context.Configuration.StpApiUrl, authToken);
+        }
 
-        private static string PayEventPath(IExecutionContext context, int payRunId) => $"{context.Licence.DataFileGuid}/payevents/{payRunId}";
+        private static string PayEventPath(IExecutionContext context, int payRunId)
+        {
+            return $"{context.Licence.DataFileGuid}/payevents/{payRunId}";
+        }
     }
 }

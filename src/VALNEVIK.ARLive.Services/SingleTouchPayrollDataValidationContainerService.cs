@@ -20,7 +20,7 @@ namespace VALNEVIK.ARLive.Services
 
         private static IList<IValidationResult> Errors(object subject, params (bool IsBroken, ValidationCodes Code)[] checks)
         {
-            return checks.Where(c => c.IsBroken).Select(c => BusinessRule<IExecutePayRunContainer>.NewResult(c.Code, Severity.Error, subject)).ToList();
+            return checks.Where(c => c.IsBroken).Select(c => BusinessRule.NewResult(c.Code, Severity.Error, subject)).ToList();
         }
     }
 }

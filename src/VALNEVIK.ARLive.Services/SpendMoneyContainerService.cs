@@ -20,12 +20,15 @@ namespace VALNEVIK.ARLive.Services
         /// <summary>
         /// The rules of an event on a customer or supplier card: the card is given and is in the company file.
         /// </summary>
-        internal static BusinessRule<T>[] CardRules<T>(Func<T, int?> cardId) => new[]
+        internal static BusinessRule<T>[] CardRules<T>(Func<T, int?> cardId)
         {
-            new BusinessRule<T>(ValidationCodes.Card_Required, Severity.Error, "The event needs its card.",
-                (container, context) => (cardId(container) ?? 0) == 0),
-            new BusinessRule<T>(ValidationCodes.Card_Doesnt_Exist, Severity.Error, "The event's card does not exist.",
-                (container, context) => cardId(container) > 0 && context.Connection.Get<object>(Tables.Card, cardId(container).Value) == null)
-        };
+            return new[]
+            {
+                new BusinessRule<T>(ValidationCodes.Card_Required, Severity.Error, "The event needs its card.",
+                    (container, context) => (cardId(container) ?? 0) == 0),
+                new BusinessRule<T>(ValidationCodes.Card_Doesnt_Exist, Severity.Error, "The event's card does not exist.",
+                    (container, context) => cardId(container) > 0 && context.Connection.Get<object>(Tables.Card, cardId(container).Value) == null)
+            };
+        }
     }
 }

@@ -4,7 +4,6 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Notification
     {
         string Recipient { get; set; }
         string Subject { get; set; }
-        string Body { get; set; }
     }
 
     public interface ISentEmailLogContainer

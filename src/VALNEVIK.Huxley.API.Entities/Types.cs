@@ -91,7 +91,6 @@ namespace VALNEVIK.Huxley.API.Entities
         int CardId { get; set; }
         int EventId { get; set; }
         Guid Uid { get; set; }
-        DateTime Date { get; set; }
         decimal Amount { get; set; }
     }
 

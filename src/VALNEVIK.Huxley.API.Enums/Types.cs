@@ -2,10 +2,7 @@ namespace VALNEVIK.Huxley.API.Enums
 {
     public enum CompanyDefaultFormType
     {
-        Invoice,
-        Quote,
-        Statement,
-        PurchaseOrder
+        Invoice
     }
 
     public enum MerchantConfigForService

@@ -2,7 +2,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 {
     public class AccountContainerService
     {
-            public class AccountContainerResult
+        public class AccountContainerResult
         {
             public IEnumerable<IValidationResult> ValidationResults { get; set; }
         }
@@ -21,7 +21,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 
     public class PayEmployeeTemplateContainerService
     {
-            public class RecapResult
+        public class RecapResult
         {
             public IJournalTransaction JournalTransaction { get; set; }
         }
@@ -29,7 +29,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 
     public class PayRunContainerService
     {
-            public class CheckPayrollLoadedResult
+        public class CheckPayrollLoadedResult
         {
             public IPayrollSettings PayrollSettings { get; set; }
             public bool PayrollSetupStatus { get; set; }
@@ -58,7 +58,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 
     public class PayRunTemplateContainerService
     {
-            public class PayRunTemplateContainerResult
+        public class PayRunTemplateContainerResult
         {
             public IList<IEmployeePaymentTemplate> EmployeePaymentTemplates { get; set; }
             public bool NeedCheckSGAmountForUnderEighteenEmployee { get; set; }
@@ -83,7 +83,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Container
 
     public class ProfitSplitContainerService
     {
-            public class ProfitSplitContainerServiceResult
+        public class ProfitSplitContainerServiceResult
         {
             public IList<IProfitSplit> ProfitSplitList { get; set; }
             public IProfitSplit ProfitSplit { get; set; }

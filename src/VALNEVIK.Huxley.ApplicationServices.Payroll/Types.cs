@@ -7,7 +7,7 @@ namespace VALNEVIK.Huxley.ApplicationServices.Payroll
 
     public class PayRunValidationService
     {
-            public class PayRunValidationContainerReturn
+        public class PayRunValidationContainerReturn
         {
             public IEnumerable<IValidationResult> ValidationResults { get; set; }
         }

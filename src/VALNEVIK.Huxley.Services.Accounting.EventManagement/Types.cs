@@ -2,7 +2,7 @@ namespace VALNEVIK.Huxley.Services.Accounting.EventManagement
 {
     public class CashPaymentService
     {
-            public class SpendMoneyProcessReturn
+        public class SpendMoneyProcessReturn
         {
             public Guid UpdatedCashPaymentUid { get; set; }
             public int UpdatedCashPaymentId { get; set; }
@@ -14,7 +14,7 @@ namespace VALNEVIK.Huxley.Services.Accounting.EventManagement
 
     public class CashReceiptService
     {
-            public class ReceiveMoneyProcessReturn
+        public class ReceiveMoneyProcessReturn
         {
             public int UpdatedCashReceiptId { get; set; }
             public int LastCreatedEventId { get; set; }
@@ -24,7 +24,7 @@ namespace VALNEVIK.Huxley.Services.Accounting.EventManagement
 
     public class GeneralAccountingService
     {
-            public class GeneralAccoutingEventProcessReturn
+        public class GeneralAccoutingEventProcessReturn
         {
             public List<int> UpdatedRecordJournalIds { get; set; }
             public int UpdatedRecordJournalId { get; set; }
@@ -34,7 +34,7 @@ namespace VALNEVIK.Huxley.Services.Accounting.EventManagement
 
     public class PurchaseEventService
     {
-            public class PurchaseEventProcessReturn
+        public class PurchaseEventProcessReturn
         {
             public int SavedPurchaseId { get; set; }
             public int SavedCardId { get; set; }
@@ -47,7 +47,7 @@ namespace VALNEVIK.Huxley.Services.Accounting.EventManagement
 
     public class SaleEventService
     {
-            public class SaleEventProcessReturn
+        public class SaleEventProcessReturn
         {
             public int SavedSaleId { get; set; }
             public int SavedCardId { get; set; }

@@ -2,7 +2,7 @@ namespace VALNEVIK.Huxley.Services.Entities
 {
     public class CategoryService
     {
-            public class CategoryDetailProcessReturn
+        public class CategoryDetailProcessReturn
         {
             public IEnumerable<IValidationResult> ValidationResults { get; set; }
         }
@@ -26,7 +26,7 @@ namespace VALNEVIK.Huxley.Services.Entities
 
     public class InTrayService
     {
-            public class InTrayDocumentsCountReturn
+        public class InTrayDocumentsCountReturn
         {
             public int InTrayDocumentsCount { get; set; }
         }
@@ -57,7 +57,7 @@ namespace VALNEVIK.Huxley.Services.Entities
 
     public class ProfitSplitService
     {
-            public class ProfitSplitGetReturn
+        public class ProfitSplitGetReturn
         {
             public IList<IProfitSplit> ProfitSplitList { get; set; }
             public IProfitSplit ProfitSplit { get; set; }
@@ -72,7 +72,7 @@ namespace VALNEVIK.Huxley.Services.Entities
 
     public class ValidationService
     {
-            public class ValidationContainerReturn
+        public class ValidationContainerReturn
         {
             public IEnumerable<IValidationResult> ValidationResults { get; set; }
         }
