@@ -1,11 +1,12 @@
 // Stand-in for the online services (documents and in-tray, superannuation, single-touch payroll, notifications and
 // email, online invoices, feature settings, merchant configuration): one HTTP server on 127.0.0.1 that keeps what
-// clients send in memory and answers from it. A path's last segment is an item's id, the rest its collection.
+// clients send in memory and answers from it. A path's last segment is an item's id, the rest its collection. A body
+// that is not JSON (an uploaded file) is kept as its bytes and content type, and read back as they were.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
@@ -21,6 +22,7 @@ namespace VALNEVIK.ARLive.ServiceBridge.Stubs
     public sealed class OnlineServicesStandIn : IDisposable
     {
         private readonly Dictionary<string, Dictionary<string, JsonNode>> collections = new Dictionary<string, Dictionary<string, JsonNode>>();
+        private readonly ConcurrentDictionary<string, (byte[] Bytes, string ContentType)> files = new ConcurrentDictionary<string, (byte[] Bytes, string ContentType)>();
         private readonly WebApplication app;
 
         public OnlineServicesStandIn()
@@ -47,24 +49,25 @@ namespace VALNEVIK.ARLive.ServiceBridge.Stubs
             var split = path.LastIndexOf('/');
             var collection = split < 0 ? "" : path.Substring(0, split);
             var id = path.Substring(split + 1);
-            var text = await new StreamReader(http.Request.Body).ReadToEndAsync();
-            JsonNode body = null;
-            if (text.Length > 0)
+            var body = new MemoryStream();
+            await http.Request.Body.CopyToAsync(body);
+            if (body.Length > 0 && !http.Request.HasJsonContentType())
             {
-                try
-                {
-                    body = JsonNode.Parse(text);
-                }
-                catch (JsonException)
-                {
-                    body = JsonValue.Create(text);
-                }
+                files[path] = (body.ToArray(), http.Request.ContentType);
+                return;
+            }
+
+            if (http.Request.Method == "GET" && files.TryGetValue(path, out var file))
+            {
+                http.Response.ContentType = file.ContentType;
+                await http.Response.Body.WriteAsync(file.Bytes);
+                return;
             }
 
             JsonNode answer;
             lock (collections)
             {
-                answer = Answer(http.Request.Method, path, collection, id, body);
+                answer = Answer(http.Request.Method, path, collection, id, body.Length > 0 ? JsonNode.Parse(body.ToArray()) : null);
             }
 
             if (answer == null)

@@ -4,7 +4,7 @@ namespace VALNEVIK.ARLive.Services
     {
         protected override void Process(ICategoryContainer container, IExecutionContext context, ICategoryDetailContainerResult result)
         {
-            container.Category.CategoryId = context.Connection.Insert(Tables.Category, container.Category);
+            container.Category.CategoryId = context.Connection.Save(Tables.Category, container.Category.CategoryId, container.Category);
         }
     }
 }

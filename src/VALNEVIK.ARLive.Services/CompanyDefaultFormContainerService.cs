@@ -25,8 +25,7 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(ICompanyDefaultFormContainer container, IExecutionContext context, ICompanyDefaultFormContainerResult result)
         {
             var form = container.CompanyDefaultForm;
-            context.Connection.Delete(Tables.CompanyDefaultForm, Find(context, form.FormType)?.Id ?? 0);
-            form.Id = context.Connection.Insert(Tables.CompanyDefaultForm, form);
+            form.Id = context.Connection.Save(Tables.CompanyDefaultForm, Find(context, form.FormType)?.Id ?? 0, form);
         }
 
         private static ICompanyDefaultForm Find(IExecutionContext context, CompanyDefaultFormType formType)

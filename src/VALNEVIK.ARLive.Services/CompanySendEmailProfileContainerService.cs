@@ -33,15 +33,20 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(ICompanySendEmailProfileContainer container, IExecutionContext context, ICompanySendEmailProfileContainerResult result)
         {
             var profile = container.CompanySendEmailProfile;
-            var saved = GetCompanySendEmailProfileByDefaultEmailSenderId(context, profile.DefaultEmailSenderId);
-            foreach (var other in saved.CompanySendEmailProfiles.Where(p => p.IsDefault && profile.IsDefault && p != profile))
+            foreach (var other in GetCompanySendEmailProfiles(context).CompanySendEmailProfiles.Where(p => p.Id != profile.Id))
             {
-                other.IsDefault = false;
-                context.Connection.Update(Tables.CompanySendEmailProfile, other.Id, other);
+                if (other.DefaultEmailSenderId == profile.DefaultEmailSenderId)
+                {
+                    context.Connection.Delete(Tables.CompanySendEmailProfile, other.Id);
+                }
+                else if (other.IsDefault && profile.IsDefault)
+                {
+                    other.IsDefault = false;
+                    context.Connection.Update(Tables.CompanySendEmailProfile, other.Id, other);
+                }
             }
 
-            context.Connection.Delete(Tables.CompanySendEmailProfile, saved.CompanySendEmailProfile?.Id ?? 0);
-            profile.Id = context.Connection.Insert(Tables.CompanySendEmailProfile, profile);
+            profile.Id = context.Connection.Save(Tables.CompanySendEmailProfile, profile.Id, profile);
         }
     }
 }

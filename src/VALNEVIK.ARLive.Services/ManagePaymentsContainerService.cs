@@ -12,9 +12,9 @@ namespace VALNEVIK.ARLive.Services
             result.RefreshedBatchPaymentStatus = new List<IBatchPaymentStatusProjection>();
             foreach (var held in context.Connection.Select<ISuperBatchPayment>(Tables.SuperBatchPayment))
             {
-                var batch = MSuperService.Client(context).Get<ISuperBatchPayment>($"batches/{held.BatchPaymentId}") ?? held;
-                context.Connection.Update(Tables.SuperBatchPayment, held.BatchPaymentId, batch);
-                result.RefreshedBatchPaymentStatus.Add(batch);
+                held.Status = MSuperService.Client(context).Get<ISuperBatchPayment>($"batches/{held.BatchPaymentId}")?.Status ?? held.Status;
+                context.Connection.Update(Tables.SuperBatchPayment, held.BatchPaymentId, held);
+                result.RefreshedBatchPaymentStatus.Add(held);
             }
         }
     }

@@ -13,8 +13,8 @@ namespace VALNEVIK.ARLive.Services
 
         protected override void Process(IPreferencesContainer container, IExecutionContext context, IPreferencesContainerResult result)
         {
-            context.Connection.Delete(Tables.Preferences, context.Connection.Select<IPreferences>(Tables.Preferences).FirstOrDefault()?.Id ?? 0);
-            container.Preferences.Id = context.Connection.Insert(Tables.Preferences, container.Preferences);
+            var saved = context.Connection.Select<IPreferences>(Tables.Preferences).FirstOrDefault();
+            container.Preferences.Id = context.Connection.Save(Tables.Preferences, saved?.Id ?? 0, container.Preferences);
         }
     }
 }

@@ -28,16 +28,7 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(IProfitSplitContainer container, IExecutionContext context, IProfitSplitContainerResult result)
         {
             var split = result.ProfitSplit = container.ProfitSplit;
-            if (split.Id == 0)
-            {
-                split.Id = context.Connection.Insert(Tables.ProfitSplit, split);
-            }
-            else
-            {
-                context.Connection.Update(Tables.ProfitSplit, split.Id, split);
-            }
-
-            result.ProfitSplitId = split.Id;
+            result.ProfitSplitId = split.Id = context.Connection.Save(Tables.ProfitSplit, split.Id, split);
         }
     }
 }

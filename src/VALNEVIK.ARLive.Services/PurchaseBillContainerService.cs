@@ -7,16 +7,16 @@ namespace VALNEVIK.ARLive.Services
                 new BusinessRule<IPurchaseBillContainer>(ValidationCodes.Supplier_Invoice_Number_Used, Severity.Warning,
                     "The supplier's invoice number is already on one of its purchases.",
                     (container, context) => !string.IsNullOrEmpty(container.PurchaseEvent?.SupplierInvoiceNumber)
-                        && context.Connection.Select<IPurchaseEvent>(Tables.Purchase).Any(p => p.CardId == container.PurchaseEvent.CardId
+                        && context.Connection.Select<IPurchaseEvent>(Tables.Purchase).Any(p => p.PurchaseId != container.PurchaseEvent.PurchaseId && p.CardId == container.PurchaseEvent.CardId
                             && p.SupplierInvoiceNumber == container.PurchaseEvent.SupplierInvoiceNumber)));
 
         protected override void Process(IPurchaseBillContainer container, IExecutionContext context, IPurchaseBillEventContainerResult result)
         {
             var purchase = container.PurchaseEvent;
-            purchase.Uid = Guid.NewGuid();
-            purchase.LifecycleUid = Guid.NewGuid();
-            purchase.PurchaseId = context.Connection.Insert(Tables.Purchase, purchase);
-            purchase.EventId = context.Connection.Insert(Tables.BusinessEvent, purchase);
+            purchase.Uid = purchase.PurchaseId == 0 ? Guid.NewGuid() : purchase.Uid;
+            purchase.LifecycleUid = purchase.PurchaseId == 0 ? Guid.NewGuid() : purchase.LifecycleUid;
+            purchase.PurchaseId = context.Connection.Save(Tables.Purchase, purchase.PurchaseId, purchase);
+            purchase.EventId = context.Connection.Save(Tables.BusinessEvent, purchase.EventId, purchase);
             result.SavedPurchaseId = purchase.PurchaseId;
             result.SavedCardId = purchase.CardId;
             result.SavedEventId = purchase.EventId;

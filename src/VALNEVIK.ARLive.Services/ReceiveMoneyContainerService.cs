@@ -8,9 +8,9 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(IReceiveMoneyContainer container, IExecutionContext context, IReceiveMoneyContainerResult result)
         {
             var receipt = container.CashReceiptEvent;
-            receipt.Uid = Guid.NewGuid();
-            receipt.CashReceiptId = context.Connection.Insert(Tables.CashReceipt, receipt);
-            receipt.EventId = context.Connection.Insert(Tables.BusinessEvent, receipt);
+            receipt.Uid = receipt.CashReceiptId == 0 ? Guid.NewGuid() : receipt.Uid;
+            receipt.CashReceiptId = context.Connection.Save(Tables.CashReceipt, receipt.CashReceiptId, receipt);
+            receipt.EventId = context.Connection.Save(Tables.BusinessEvent, receipt.EventId, receipt);
             result.UpdatedCashReceiptId = receipt.CashReceiptId;
             result.LastCreatedEventId = receipt.EventId;
         }

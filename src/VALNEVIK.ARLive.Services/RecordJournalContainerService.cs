@@ -14,9 +14,9 @@ namespace VALNEVIK.ARLive.Services
         {
             foreach (var journal in container.RecordJournals)
             {
-                journal.Uid = Guid.NewGuid();
-                journal.RecordJournalId = context.Connection.Insert(Tables.RecordJournal, journal);
-                journal.EventId = context.Connection.Insert(Tables.BusinessEvent, journal);
+                journal.Uid = journal.RecordJournalId == 0 ? Guid.NewGuid() : journal.Uid;
+                journal.RecordJournalId = context.Connection.Save(Tables.RecordJournal, journal.RecordJournalId, journal);
+                journal.EventId = context.Connection.Save(Tables.BusinessEvent, journal.EventId, journal);
             }
 
             result.RecordJournalIds = container.RecordJournals.Select(j => j.RecordJournalId).ToList();

@@ -10,9 +10,9 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(ISaleEventContainer container, IExecutionContext context, ISaleEventContainerResult result)
         {
             var sale = container.SaleEvent;
-            sale.Uid = Guid.NewGuid();
-            sale.SaleId = context.Connection.Insert(Tables.Sale, sale);
-            sale.EventId = context.Connection.Insert(Tables.BusinessEvent, sale);
+            sale.Uid = sale.SaleId == 0 ? Guid.NewGuid() : sale.Uid;
+            sale.SaleId = context.Connection.Save(Tables.Sale, sale.SaleId, sale);
+            sale.EventId = context.Connection.Save(Tables.BusinessEvent, sale.EventId, sale);
             result.SavedSaleId = sale.SaleId;
             result.SavedCardId = sale.CardId;
             result.SavedEventId = sale.EventId;

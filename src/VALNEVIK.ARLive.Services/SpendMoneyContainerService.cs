@@ -7,10 +7,10 @@ namespace VALNEVIK.ARLive.Services
         protected override void Process(ISpendMoneyContainer container, IExecutionContext context, ISpendMoneyContainerResult result)
         {
             var payment = container.CashPaymentEvent;
-            payment.Uid = Guid.NewGuid();
-            payment.LifecycleUid = Guid.NewGuid();
-            payment.CashPaymentId = context.Connection.Insert(Tables.CashPayment, payment);
-            payment.EventId = context.Connection.Insert(Tables.BusinessEvent, payment);
+            payment.Uid = payment.CashPaymentId == 0 ? Guid.NewGuid() : payment.Uid;
+            payment.LifecycleUid = payment.CashPaymentId == 0 ? Guid.NewGuid() : payment.LifecycleUid;
+            payment.CashPaymentId = context.Connection.Save(Tables.CashPayment, payment.CashPaymentId, payment);
+            payment.EventId = context.Connection.Save(Tables.BusinessEvent, payment.EventId, payment);
             result.UpdatedCashPaymentId = payment.CashPaymentId;
             result.UpdatedCashPaymentUid = payment.Uid;
             result.LastCreatedEventId = payment.EventId;

@@ -18,13 +18,14 @@ namespace VALNEVIK.ARLive.Services
             reference.PayRunParameters = container.PayRunParameters;
             reference.Employees = context.Connection.Select<IEmployee>(Tables.Employee);
             reference.TimesheetSummaries = UsesTimesheets ? InitiatePayRunContainerService.Summaries(container.PayRunParameters, context) : null;
+            reference.PayrollSettings = InitiatePayRunContainerService.Settings(context);
             result.PayRun = ARLiveDynamicType<IPayRun>.NewInstance();
             result.PayRun.PaymentDate = container.PayRunParameters.PaymentDate;
             result.PayRun.EmployeePaymentTemplates = new PayRunTemplateContainerService().ProcessContainer(reference, context, true).EmployeePaymentTemplates;
             result.PayRunParameters = container.PayRunParameters;
             result.ReferenceDataContainer = reference;
             result.HasActivePayRun = new PayRunDocumentContainerService().LoadPayRunDocument(context) != null;
-            result.MigratingSuperannuationGuaranteeInPayrun = InitiatePayRunContainerService.Settings(context)?.SuperannuationGuaranteeInPayRun == true;
+            result.MigratingSuperannuationGuaranteeInPayrun = reference.PayrollSettings?.SuperannuationGuaranteeInPayRun == true;
         }
     }
 }

@@ -34,5 +34,19 @@ namespace VALNEVIK.ARLive.Services
         public const string RecordJournal = "RecordJournal";
         public const string Account = "Account";
         public const string Category = "Category";
+
+        /// <summary>
+        /// Updates the record under the id it carries, or inserts it when it carries none; returns its id.
+        /// </summary>
+        public static int Save(this ISAPIConnection connection, string table, int id, object record)
+        {
+            if (id == 0)
+            {
+                return connection.Insert(table, record);
+            }
+
+            connection.Update(table, id, record);
+            return id;
+        }
     }
 }

@@ -76,6 +76,7 @@ namespace VALNEVIK.Huxley.API.ApplicationServices.Container
         IList<IEmployee> Employees { get; set; }
         IPayRunParameters PayRunParameters { get; set; }
         IList<IPayrollTimesheetSummaryProjection> TimesheetSummaries { get; set; }
+        IPayrollSettings PayrollSettings { get; set; }
     }
 
     public interface IPayRunValidationContainer : IExecutePayRunContainer

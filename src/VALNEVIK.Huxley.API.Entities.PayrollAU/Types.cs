@@ -85,6 +85,10 @@ namespace VALNEVIK.Huxley.API.Entities.PayrollAU
     {
         int WagesPayableAccountId { get; set; }
         bool SuperannuationGuaranteeInPayRun { get; set; }
+        /// <summary>
+        /// A percentage of the pays.
+        /// </summary>
+        decimal SuperannuationGuaranteeRate { get; set; }
     }
 
     public interface IPaySuperannuationEvent
