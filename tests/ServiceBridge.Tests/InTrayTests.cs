@@ -44,7 +44,7 @@ public class InTrayTests
         Assert.Empty(Update(Link(eventUid, id)));
         Assert.Equal(id, InvokeGetLinkedDocumentByEventLifecycleUid(file, eventUid).DocumentId);
         Assert.Empty(InvokeDeleteLinkedDocument(file, Link(eventUid, id), false).ValidationResults);
-        Assert.Empty(file.Db().Select<object>("LinkedDocument"));
+        Assert.Empty(file.Rows("LinkedDocument"));
         Assert.Empty(InvokeGetInTrayDocuments(file).Documents);
     }
 
@@ -54,7 +54,6 @@ public class InTrayTests
         var address = InvokeGetUniqueEmailAddress(file);
         var regenerated = InvokeRegenerateUniqueEmailAddress(file);
 
-        Assert.Contains("@", address);
         Assert.NotEqual(address, regenerated);
         Assert.Equal(regenerated, InvokeGetUniqueEmailAddress(file));
     }

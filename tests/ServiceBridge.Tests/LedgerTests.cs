@@ -16,7 +16,7 @@ public class LedgerTests
 
         Assert.Equal((saved.SavedSaleId, saved.SavedEventId, saved.SavedUid, sale.CardId), (again.SavedSaleId, again.SavedEventId, again.SavedUid, again.SavedCardId));
         Assert.Equal(120m, Assert.Single(file.Db().Select<ISaleEvent>("Sale")).Amount);
-        Assert.Same(sale, Assert.Single(file.Db().Select<object>("BusinessEvent")));
+        Assert.Same(sale, Assert.Single(file.Rows("BusinessEvent")));
         Assert.NotEqual(Guid.Empty, saved.SavedUid);
     }
 
@@ -29,7 +29,7 @@ public class LedgerTests
 
         Assert.Equal((paid.UpdatedCashPaymentId, paid.UpdatedCashPaymentUid, paid.LifecycleUID, paid.LastCreatedEventId),
             (again.UpdatedCashPaymentId, again.UpdatedCashPaymentUid, again.LifecycleUID, again.LastCreatedEventId));
-        Assert.Same(payment, Assert.Single(file.Db().Select<object>("CashPayment")));
+        Assert.Same(payment, Assert.Single(file.Rows("CashPayment")));
         Assert.Same(payment, file.Db().Get<object>("BusinessEvent", paid.LastCreatedEventId));
         Assert.NotEqual(Guid.Empty, paid.LifecycleUID);
     }
@@ -42,7 +42,7 @@ public class LedgerTests
         var again = InvokeReceiveMoneyProcess(file, New<IReceiveMoneyContainer>(c => c.CashReceiptEvent = receipt), false);
 
         Assert.Equal((received.UpdatedCashReceiptId, received.LastCreatedEventId), (again.UpdatedCashReceiptId, again.LastCreatedEventId));
-        Assert.Same(receipt, Assert.Single(file.Db().Select<object>("CashReceipt")));
+        Assert.Same(receipt, Assert.Single(file.Rows("CashReceipt")));
         Assert.Same(receipt, file.Db().Get<object>("BusinessEvent", received.LastCreatedEventId));
     }
 
@@ -56,7 +56,7 @@ public class LedgerTests
 
         Assert.Empty(again.ValidationResults);
         Assert.Equal((saved.SavedPurchaseId, saved.SavedEventId, saved.SavedLifecycleUid, purchase.CardId), (again.SavedPurchaseId, again.SavedEventId, again.SavedLifecycleUid, again.SavedCardId));
-        Assert.Same(purchase, Assert.Single(file.Db().Select<object>("Purchase")));
+        Assert.Same(purchase, Assert.Single(file.Rows("Purchase")));
         Assert.Same(purchase, file.Db().Get<object>("BusinessEvent", saved.SavedEventId));
     }
 
@@ -86,11 +86,11 @@ public class LedgerTests
 
         Assert.Equal(recorded.UpdatedRecordJournalIds, again.UpdatedRecordJournalIds);
         Assert.Equal(5m, file.Db().Get<IRecordJournal>("RecordJournal", again.UpdatedRecordJournalId).Lines[0].Amount);
-        Assert.Equal(3, file.Db().Select<object>("RecordJournal").Count);
+        Assert.Equal(3, file.Rows("RecordJournal").Count);
         Assert.Empty(InvokeDeleteGeneralAccountingProcess(file, eventIds[0], false).ValidationResults);
         Assert.Empty(InvokeBulkDeleteGeneralAccountingProcess(file, eventIds[1..], false).ValidationResults);
-        Assert.Empty(file.Db().Select<object>("RecordJournal"));
-        Assert.Empty(file.Db().Select<object>("BusinessEvent"));
+        Assert.Empty(file.Rows("RecordJournal"));
+        Assert.Empty(file.Rows("BusinessEvent"));
     }
 
     [Fact]
@@ -103,9 +103,9 @@ public class LedgerTests
         Account(detail);
 
         Assert.Equal(id, detail.AccountId);
-        Assert.Equal(2, file.Db().Select<object>("Account").Count);
+        Assert.Equal(2, file.Rows("Account").Count);
         Assert.Empty(InvokeBulkDeleteAccount(file, new[] { header.AccountId, id }, false, false));
-        Assert.Empty(file.Db().Select<object>("Account"));
+        Assert.Empty(file.Rows("Account"));
     }
 
     [Fact]
@@ -117,7 +117,7 @@ public class LedgerTests
         InvokeCategoryProcess(file, New<ICategoryContainer>(c => c.Category = category), false);
 
         Assert.Equal(id, category.CategoryId);
-        Assert.Same(category, Assert.Single(file.Db().Select<object>("Category")));
+        Assert.Same(category, Assert.Single(file.Rows("Category")));
     }
 
     [Fact]
@@ -127,7 +127,7 @@ public class LedgerTests
         var missingCard = InvokeSpendMoneyService(file, New<ICashPaymentEvent>(p => p.CardId = 99), true);
 
         Assert.Equal(new[] { Card_Required, Card_Doesnt_Exist }, Codes(noCard.ValidationResults.Concat(missingCard.ValidationResults)));
-        Assert.Empty(file.Db().Select<object>("BusinessEvent"));
+        Assert.Empty(file.Rows("BusinessEvent"));
     }
 
     [Fact]
@@ -140,7 +140,7 @@ public class LedgerTests
         var accepted = InvokePurchaseEventProcess(file, Bill(), true);
 
         Assert.Equal(new[] { Supplier_Invoice_Number_Used, Supplier_Invoice_Number_Used }, Codes(refused.ValidationResults.Concat(accepted.ValidationResults)));
-        Assert.Equal(2, file.Db().Select<object>("Purchase").Count);
+        Assert.Equal(2, file.Rows("Purchase").Count);
     }
 
     [Fact]
@@ -154,7 +154,7 @@ public class LedgerTests
 
         Assert.Equal(new[] { Journal_Not_Balanced, Account_Doesnt_Exist, Journal_Doesnt_Exist }, Codes(unbalanced.ValidationResults.Concat(missingAccount.ValidationResults).Concat(deleted.ValidationResults)));
         Assert.Empty(unbalanced.UpdatedRecordJournalIds);
-        Assert.Single(file.Db().Select<object>("RecordJournal"));
+        Assert.Single(file.Rows("RecordJournal"));
     }
 
     [Fact]
@@ -170,9 +170,9 @@ public class LedgerTests
             .SelectMany(a => Codes(InvokeAccountProcess(file, New<IAccountContainer>(c => c.Account = a), true).ValidationResults)));
         Assert.Equal(Header_Account_Has_Accounts, Assert.Single(InvokeBulkDeleteAccount(file, ids, false, false)).Code);
         Assert.Equal(Account_Doesnt_Exist, Assert.Single(InvokeBulkDeleteAccount(file, ids.Append(99).ToArray(), true, true)).Code);
-        Assert.Equal(3, file.Db().Select<object>("Account").Count);
+        Assert.Equal(3, file.Rows("Account").Count);
         Assert.Single(InvokeBulkDeleteAccount(file, ids, true, false));
-        Assert.Equal(2, file.Db().Select<object>("Account").Count);
+        Assert.Equal(2, file.Rows("Account").Count);
     }
 
     private IAccount Account(IAccount account)

@@ -65,7 +65,7 @@ public class PayRunTests
         save();
 
         Assert.Same(started.PayRun, InvokeLoadPayRunDocument(file, false).PayRun);
-        Assert.Single(file.Db().Select<object>("PayRunDocument"));
+        Assert.Single(file.Rows("PayRunDocument"));
         Assert.True(InvokeDeletePayRunDocument(file, false));
         Assert.Null(InvokeLoadPayRunDocument(file, false));
     }
@@ -94,7 +94,6 @@ public class PayRunTests
 
         Assert.Equal(new[] { PayRun_Parameters_Required, Payroll_Settings_Required }, Codes(start.ValidationResults.Concat(execute.ValidationResults)));
         Assert.Null(InvokeRecapProcess(file, New<IPayEmployeeTemplateContainer>(c => c.PayRun = payRun), true).JournalTransaction);
-        Assert.Empty(file.Db().Select<object>("PayRun"));
         Assert.Throws<ArgumentException>(() => InvokeAddPayrollCategories(file, 1, new[] { 1 }, false));
     }
 

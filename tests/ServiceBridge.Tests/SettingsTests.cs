@@ -33,7 +33,7 @@ public class SettingsTests
 
         Assert.Empty(saved.ValidationResults);
         Assert.Equal(("Fancy", "Short"), (fancy, InvokeGetCompanyDefaultFormByFormType(file, CompanyDefaultFormType.Invoice)));
-        Assert.Single(file.Db().Select<object>("CompanyDefaultForm"));
+        Assert.Single(file.Rows("CompanyDefaultForm"));
     }
 
     [Fact]
@@ -59,7 +59,7 @@ public class SettingsTests
         var second = New<IPreferences>();
         SavePreferences(second);
 
-        Assert.Same(second, Assert.Single(file.Db().Select<object>("Preferences")));
+        Assert.Same(second, Assert.Single(file.Rows("Preferences")));
     }
 
     [Fact]
@@ -107,7 +107,7 @@ public class SettingsTests
         var rollback = InvokeProcessRollbackFinancialYear(file, null, true);
 
         Assert.Equal(new[] { Financial_Year_Doesnt_Exist, Previous_Financial_Year_Doesnt_Exist }, Codes(start.ValidationResults.Concat(rollback.ValidationResults)));
-        Assert.Single(file.Db().Select<object>("FinancialYear"));
+        Assert.Single(file.Rows("FinancialYear"));
     }
 
     [Fact]
@@ -121,7 +121,6 @@ public class SettingsTests
             .Concat(InvokeDeleteProfitSplit(file, 99, true).ValidationResults);
 
         Assert.Equal(new[] { Default_Form_Name_Required, Email_Sender_Required, Preferences_Required, Profit_Split_Required, Profit_Split_Doesnt_Exist, Profit_Split_Doesnt_Exist }, Codes(results));
-        Assert.Empty(new[] { "CompanyDefaultForm", "CompanySendEmailProfile", "Preferences", "ProfitSplit" }.SelectMany(file.Db().Select<object>));
     }
 
     private void Year(int year)

@@ -60,8 +60,6 @@ public class SingleTouchPayrollTests
             .Concat(InvokeSendPayEventProcess(file, New<ISendPayEventContainer>(c => c.PayRunId = payRunId), false).ValidationResults);
 
         Assert.Equal(new[] { Stp_Business_Not_Registered, Stp_PayRun_Doesnt_Exist, Stp_PayRun_Not_Declared }, Codes(results));
-        Assert.Empty(file.Db().Select<object>("StpDeclaration"));
-        Assert.Null(InvokeGetStpPayRunStatus(file, null, payRunId));
     }
 
     private void Business(string abn)

@@ -35,6 +35,11 @@ public static class StandIns
         return (ISAPIConnection)file.Connection;
     }
 
+    public static IList<object> Rows(this ISAPICompanyFile file, string table)
+    {
+        return file.Db().Select<object>(table);
+    }
+
     public static T New<T>(Action<T> set = null)
     {
         var instance = ARLiveDynamicType<T>.NewInstance();
@@ -56,8 +61,8 @@ public static class StandIns
     }
 
     /// <summary>
-    /// A company file whose payroll has a category on account 6, wages payable on account 2, super guarantee at 12 %
-    /// (in the pay run or not), and employees of those hourly rates and standard hours; and the pay run started on it.
+    /// A payroll (a category on account 6, wages payable on account 2, super at 12 %) of employees with those hourly
+    /// rates and standard hours, and the pay run started on it.
     /// </summary>
     public static (ISAPICompanyFile File, PayRunContainerService.StartPayRunContainerResult Started) Payroll(bool superInPayRun, params (decimal Rate, decimal Hours)[] pays)
     {

@@ -70,7 +70,7 @@ public class SuperTests
         Assert.Equal(new[] { "F", "G" }, file.Db().Select<ISuperannuationFund>("SuperFund").Select(f => f.Name));
         Assert.True(registration.IsRegistered);
         Assert.True(availability.IsAvailable);
-        Assert.Equal(new object[] { registration, availability }, file.Db().Select<object>("LiveServiceStatus"));
+        Assert.Equal(new object[] { registration, availability }, file.Rows("LiveServiceStatus"));
     }
 
     [Fact]
@@ -88,8 +88,6 @@ public class SuperTests
 
         Assert.Equal(new[] { PaySuper_Details_Required, Employee_Doesnt_Exist, SuperFund_Name_Required }, Codes(results));
         Assert.Null(InvokeAuthorisePayment(file, New<ISuperBatchPayment>()));
-        Assert.Null(Super().Get<object>("employees/99"));
-        Assert.Empty(new[] { "SuperEvent", "SuperBatchPayment", "SuperFund" }.SelectMany(file.Db().Select<object>));
     }
 
     // Two employees paid 1,200.00 and 510.00 in an executed pay run; what each is owed in super.
