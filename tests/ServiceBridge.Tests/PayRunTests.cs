@@ -13,6 +13,7 @@ public class PayRunTests
         file.CurrentUser.Name = "Clerk";
         var check = InvokeCheckPayrollLoadedProcess(file, Start, false);
 
+        Assert.Empty(InvokeStartPayRunContainerValidation(file, Start).ValidationResults);
         Assert.Equal(160m, template.TotalAmount);
         Assert.True(started.MigratingSuperannuationGuaranteeInPayrun);
         Assert.Equal(200m, enhanced.PayRun.EmployeePaymentTemplates.Single().TotalAmount);
