@@ -51,7 +51,7 @@ namespace VALNEVIK.ARLive.ServiceBridge.Stubs
             var id = path.Substring(split + 1);
             var body = new MemoryStream();
             await http.Request.Body.CopyToAsync(body);
-            if (body.Length > 0 && !http.Request.HasJsonContentType())
+            if (http.Request.ContentType != null && !http.Request.HasJsonContentType())
             {
                 files[path] = (body.ToArray(), http.Request.ContentType);
                 return;

@@ -23,7 +23,7 @@ namespace VALNEVIK.ARLive.Services
                 .Where(t => t != GetType() && !t.IsAbstract && t.BaseType?.IsGenericType == true && t.BaseType.GetGenericTypeDefinition() == typeof(ContainerService<,>)
                     && t.GetConstructor(Type.EmptyTypes) != null)
                 .SelectMany(t => ((IEnumerable<IBusinessRuleDescriptor>)t.GetProperty("Rules").GetValue(Activator.CreateInstance(t)))
-                    .Select(r => (t.BaseType.GetGenericArguments()[0], r)));
+                    .Select(r => (t.BaseType.GetGenericArguments()[0], r))).Distinct();
         }
     }
 }

@@ -13,12 +13,12 @@ public class InTrayTests
     {
         var text = "Supplier bill 42: 330.00"u8.ToArray();
         var binary = new byte[] { 0x25, 0x50, 0x44, 0x46, 0x2D, 0xFF, 0xFE, 0x00, 0x0A };
-        var documents = new[] { Upload("bill.txt", text, "text/plain"), Upload("bill.pdf", binary, "application/pdf") };
+        var documents = new[] { Upload("bill.txt", text, "text/plain"), Upload("bill.pdf", binary, "application/pdf"), Upload("empty.txt", Array.Empty<byte>(), "text/plain") };
         var downloads = documents.Select(d => Http.GetAsync(InvokeGetIntrayDocumentUrl(file, d.DocumentId)).Result.Content).ToList();
 
-        Assert.Equal(new[] { "bill.txt", "bill.pdf" }, documents.Select(d => d.FileName));
-        Assert.Equal(new[] { text, binary }, downloads.Select(d => d.ReadAsByteArrayAsync().Result));
-        Assert.Equal(new[] { "text/plain", "application/pdf" }, downloads.Select(d => d.Headers.ContentType.MediaType));
+        Assert.Equal(new[] { "bill.txt", "bill.pdf", "empty.txt" }, documents.Select(d => d.FileName));
+        Assert.Equal(new[] { text, binary, Array.Empty<byte>() }, downloads.Select(d => d.ReadAsByteArrayAsync().Result));
+        Assert.Equal(new[] { "text/plain", "application/pdf", "text/plain" }, downloads.Select(d => d.Headers.ContentType.MediaType));
     }
 
     [Fact]

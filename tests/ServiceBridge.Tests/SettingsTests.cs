@@ -85,6 +85,7 @@ public class SettingsTests
 
         Assert.Equal(new[] { Card_Required, Card_Doesnt_Exist }, rules.Select(r => r.Code));
         Assert.Equal(new[] { Card_Doesnt_Exist }, Codes(checkedSale.ValidationResults));
+        Assert.Single(InvokeGetValidationRules(file, New<IValidationRulesContainer>(c => c.ContainerName = nameof(IStartPayRunContainer))));
     }
 
     [Fact]
@@ -94,6 +95,7 @@ public class SettingsTests
         var invalid = check("06200", "1234567890");
 
         Assert.Equal("Valid", check("062-000", "1234").Status);
+        Assert.Equal("Invalid", check("062000\n", "1234").Status);
         Assert.Equal("Invalid", invalid.Status);
         Assert.Equal(2, invalid.Reasons.Count);
         Assert.Equal(invalid.Reasons[0], invalid.ErrorMessage);
